@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using DALROTIX.Quick;
+
+namespace DALROTIX
+{
+    /// <summary>How a report is printed, or which report dialog opens.</summary>
+    public enum enReportPrint
+    {
+        Ask,
+        Forms
+    }
+
+    /// <summary>The kind of option a ParmletQValue holds.</summary>
+    public enum enQParmUserType
+    {
+        Custom
+    }
+
+    /// <summary>
+    /// The application's own parameters; it holds the open company session.
+    /// </summary>
+    public class CCRQParmUser
+    {
+        public CCRQParmUser(Session inSession)
+        {
+            CurrentSession = inSession;
+        }
+
+        public Session CurrentSession { get; private set; }
+    }
+
+    /// <summary>
+    /// A company's parameters, kept as XML in the COMMON folder: each company has its node, each
+    /// program its node under it, and each parmlet its value under its key.
+    /// </summary>
+    public class CCRQParmCommon
+    {
+        private const int NumberOfCustomerFields = 7;
+
+        private readonly XmlDocument document = new XmlDocument();
+        protected XmlElement companyNode;
+        protected XmlElement applicationNode;
+        protected bool isNew;
+        protected List<Parmlet> holdParmlets = new List<Parmlet>();
+        private SortedList<int, ParmletScreenCustom> customerOption;
+        private SortedList<int, ParmletScreenCustom> itemOption;
+
+        public CCRQParmCommon(string appName, CCRQParmUser inParm, string helpFileName)
+        {
+            ApplicationParm = inParm;
+            HelpFileName = helpFileName;
+            if (File.Exists(FileName))
+            {
+                document.Load(FileName);
+            }
+            else
+            {
+                document.AppendChild(document.CreateElement("Parameters"));
+            }
+        }
+
+        public static int NumberOfItemFields
+        {
+            get { return 15; }
+        }
+
+        private string FileName
+        {
+            get { return Path.Combine(BaseDirectory, "Parameters.xml"); }
+        }
+
+        public string BaseDirectory
+        {
+            get { return DALROTIXInfo.CommonFolder; }
+        }
+
+        public string HelpFileName { get; private set; }
+        public CCRQParmUser ApplicationParm { get; private set; }
+
+        public Session CurrentSession
+        {
+            get { return ApplicationParm.CurrentSession; }
+        }
+
+        /// <summary>True only when the company had no parameters before this object was made.</summary>
+        public bool IsNew
+        {
+            get { return isNew; }
+        }
+
+        /// <summary>Finds the company's node; false when the company has none yet.</summary>
+        public bool FindCompany(string companyName)
+        {
+            foreach (XmlElement company in document.DocumentElement.ChildNodes)
+            {
+                if (company.GetAttribute("Name") == companyName)
+                {
+                    companyNode = company;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public void AddCompany(string companyName)
+        {
+            companyNode = AddElement(document.DocumentElement, "Company", companyName);
+        }
+
+        /// <summary>The child of <paramref name="parent"/> named <paramref name="name"/> that holds <paramref name="value"/>, made when it is missing.</summary>
+        public XmlElement AddElement(XmlElement parent, string name, string value)
+        {
+            foreach (XmlElement child in parent.ChildNodes)
+            {
+                if (child.Name == name && child.GetAttribute("Name") == value)
+                {
+                    return child;
+                }
+            }
+            XmlElement element = document.CreateElement(name);
+            element.SetAttribute("Name", value);
+            parent.AppendChild(element);
+            return element;
+        }
+
+        /// <summary>The customer custom-field slots 1 to 7.</summary>
+        public SortedList<int, ParmletScreenCustom> CustomerOption
+        {
+            get { return customerOption ?? (customerOption = Options("CustomerOption", NumberOfCustomerFields)); }
+        }
+
+        /// <summary>The item custom-field slots 1 to NumberOfItemFields.</summary>
+        public SortedList<int, ParmletScreenCustom> ItemOption
+        {
+            get { return itemOption ?? (itemOption = Options("ItemOption", NumberOfItemFields)); }
+        }
+
+        private SortedList<int, ParmletScreenCustom> Options(string key, int count)
+        {
+            SortedList<int, ParmletScreenCustom> options = new SortedList<int, ParmletScreenCustom>();
+            for (int number = 1; number <= count; number++)
+            {
+                ParmletScreenCustom option = new ParmletScreenCustom(key + number, this, applicationNode);
+                option.OptionNumber = number;
+                holdParmlets.Add(option);
+                options.Add(number, option);
+            }
+            return options;
+        }
+
+        /// <summary>Writes every parmlet into its node and the parameters to their file.</summary>
+        public void Save()
+        {
+            foreach (Parmlet parmlet in holdParmlets)
+            {
+                parmlet.Write();
+            }
+            document.Save(FileName);
+        }
+    }
+}
