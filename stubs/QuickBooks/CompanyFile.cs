@@ -29,6 +29,12 @@ namespace QuickBooks
 
         public string Path { get; private set; }
 
+        /// <summary>The company element: its attributes are the company's own data.</summary>
+        public XElement Root
+        {
+            get { return document.Root; }
+        }
+
         public string CompanyName
         {
             get { return (string)document.Root.Attribute("Name"); }
