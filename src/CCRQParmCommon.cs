@@ -9,8 +9,22 @@ namespace DALROTIX
     /// <summary>How a report is printed, or which report dialog opens.</summary>
     public enum enReportPrint
     {
+        /// <summary>Ask the user each time.</summary>
         Ask,
-        Forms
+        /// <summary>The report dialog edits the layouts.</summary>
+        Forms,
+        /// <summary>Show the report in a preview window.</summary>
+        Preview,
+        /// <summary>Print after the printer dialog.</summary>
+        Select,
+        /// <summary>Print at once.</summary>
+        Direct,
+        /// <summary>Render only, for the e-mail attachment.</summary>
+        Email,
+        /// <summary>The report dialog asks the layout and action, then prints.</summary>
+        PreviewPrint,
+        /// <summary>The report dialog prints with the saved layout and action, asking only when the action is Ask.</summary>
+        AutomaticShowParm
     }
 
     /// <summary>The kind of option a ParmletQValue holds.</summary>
