@@ -13,12 +13,6 @@ namespace DALROTIX
         Forms
     }
 
-    /// <summary>The kind of option a ParmletQValue holds.</summary>
-    public enum enQParmUserType
-    {
-        Custom
-    }
-
     /// <summary>
     /// The application's own parameters; it holds the open company session.
     /// </summary>
@@ -129,22 +123,23 @@ namespace DALROTIX
         /// <summary>The customer custom-field slots 1 to 7.</summary>
         public SortedList<int, ParmletScreenCustom> CustomerOption
         {
-            get { return customerOption ?? (customerOption = Options("CustomerOption", NumberOfCustomerFields)); }
+            get { return customerOption ?? (customerOption = Options("CustomerOption", NumberOfCustomerFields, enQParmUserType.OrderCustomerCustomField)); }
         }
 
         /// <summary>The item custom-field slots 1 to NumberOfItemFields.</summary>
         public SortedList<int, ParmletScreenCustom> ItemOption
         {
-            get { return itemOption ?? (itemOption = Options("ItemOption", NumberOfItemFields)); }
+            get { return itemOption ?? (itemOption = Options("ItemOption", NumberOfItemFields, enQParmUserType.ItemCustomField)); }
         }
 
-        private SortedList<int, ParmletScreenCustom> Options(string key, int count)
+        private SortedList<int, ParmletScreenCustom> Options(string key, int count, enQParmUserType kind)
         {
             SortedList<int, ParmletScreenCustom> options = new SortedList<int, ParmletScreenCustom>();
             for (int number = 1; number <= count; number++)
             {
                 ParmletScreenCustom option = new ParmletScreenCustom(key + number, this, applicationNode);
                 option.OptionNumber = number;
+                option.OptionType = kind;
                 holdParmlets.Add(option);
                 options.Add(number, option);
             }
@@ -160,5 +155,23 @@ namespace DALROTIX
             }
             document.Save(FileName);
         }
+    }
+}
+
+namespace DALROTIX.Quick
+{
+    /// <summary>
+    /// The kind of custom field a ParmletQValue maps: Custom (a numbered slot of a variant), the
+    /// item slots (ItemCustomField, which Item also means), customer fields as printed on orders
+    /// (OrderCustomerCustomField), and the order and order-line print columns.
+    /// </summary>
+    public enum enQParmUserType
+    {
+        Custom,
+        Item,
+        ItemCustomField,
+        OrderCustomerCustomField,
+        OrderCustomField,
+        OrderDetailCustomField
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using DALROTIX.Quick;
 
 namespace DALROTIX
 {
@@ -92,6 +93,60 @@ namespace DALROTIX
 
         public enQParmUserType OptionType { get; set; }
         public int OptionNumber { get; set; }
+
+        /// <summary>The key of the accounting field the setting maps to: the custom field it names.</summary>
+        public string mapClassification()
+        {
+            return ParmValue;
+        }
+
+        /// <summary>The same key as mapClassification.</summary>
+        public string MAP
+        {
+            get { return mapClassification(); }
+        }
+
+        /// <summary>The print column that holds the field's text, for the setting's own kind.</summary>
+        public string OptionValue
+        {
+            get { return OptionText(true, OptionType); }
+        }
+
+        /// <summary>The print column that holds the field as a number, for the setting's own kind.</summary>
+        public string OptionValueNumeric
+        {
+            get { return OptionText(false, OptionType); }
+        }
+
+        /// <summary>
+        /// The column for this slot in the table of <paramref name="target"/>: the table's prefix
+        /// (Customer, Order, Detail, Item or Custom), then "Option" for the text or "OptionNum"
+        /// for the number, then the slot number in three digits, e.g. DetailOptionNum002.
+        /// </summary>
+        public string OptionText(bool text, enQParmUserType target)
+        {
+            string prefix;
+            switch (target)
+            {
+                case enQParmUserType.OrderCustomerCustomField:
+                    prefix = "Customer";
+                    break;
+                case enQParmUserType.OrderCustomField:
+                    prefix = "Order";
+                    break;
+                case enQParmUserType.OrderDetailCustomField:
+                    prefix = "Detail";
+                    break;
+                case enQParmUserType.Item:
+                case enQParmUserType.ItemCustomField:
+                    prefix = "Item";
+                    break;
+                default:
+                    prefix = "Custom";
+                    break;
+            }
+            return prefix + (text ? "Option" : "OptionNum") + OptionNumber.ToString("000");
+        }
     }
 
     /// <summary>

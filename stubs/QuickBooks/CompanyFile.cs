@@ -1,6 +1,14 @@
 // Stand-in for the QuickBooks accounting host: one company file, kept as XML at the path that the
 // setting TALVORO_COMPANY_FILE names (SampleCompany.xml beside the program when it is not set).
+// Each list record or transaction is a child element of the company element, named by its kind
+// (Customer, Vendor, ItemInventory, PriceLevel, Invoice, SalesOrder, ...); its fields are
+// attributes, its custom-field values <Custom Name="..."> children and a transaction's lines
+// <Line> children. Every change is saved to the file at once.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace QuickBooks
@@ -8,11 +16,17 @@ namespace QuickBooks
     public class CompanyFile
     {
         private readonly XDocument document;
+        private long lastID;
 
         private CompanyFile(string path)
         {
             Path = path;
             document = XDocument.Load(path);
+            foreach (XElement element in document.Root.Descendants())
+            {
+                long id;
+                if (long.TryParse((string)element.Attribute("ID"), out id) && id > lastID) lastID = id;
+            }
         }
 
         /// <summary>The company file that the settings name.</summary>
@@ -38,6 +52,82 @@ namespace QuickBooks
         public string CompanyName
         {
             get { return (string)document.Root.Attribute("Name"); }
+        }
+
+        /// <summary>Copies of the records of <paramref name="kind"/> that meet <paramref name="predicate"/> (all when null).</summary>
+        public List<XElement> Query(string kind, Func<XElement, bool> predicate)
+        {
+            return document.Root.Elements(kind)
+                .Where(record => predicate == null || predicate(record))
+                .Select(record => new XElement(record))
+                .ToList();
+        }
+
+        /// <summary>
+        /// Adds the record under its element name, with a new ID for it and for each of its lines
+        /// (written back onto <paramref name="record"/>), and returns the ID.
+        /// </summary>
+        public string Add(XElement record)
+        {
+            record.SetAttributeValue("ID", NewID());
+            foreach (XElement line in record.Descendants("Line"))
+            {
+                line.SetAttributeValue("ID", NewID());
+            }
+            document.Root.Add(new XElement(record));
+            Save();
+            return (string)record.Attribute("ID");
+        }
+
+        /// <summary>Replaces the stored record with the same kind and ID; new lines get IDs. False when there is none.</summary>
+        public bool Modify(XElement record)
+        {
+            XElement stored = Stored(record.Name.LocalName, (string)record.Attribute("ID"));
+            if (stored == null) return false;
+            foreach (XElement line in record.Descendants("Line").Where(l => string.IsNullOrEmpty((string)l.Attribute("ID"))))
+            {
+                line.SetAttributeValue("ID", NewID());
+            }
+            stored.ReplaceWith(new XElement(record));
+            Save();
+            return true;
+        }
+
+        /// <summary>Removes the record of <paramref name="kind"/> with <paramref name="id"/>; false when there is none.</summary>
+        public bool Delete(string kind, string id)
+        {
+            XElement stored = Stored(kind, id);
+            if (stored == null) return false;
+            stored.Remove();
+            Save();
+            return true;
+        }
+
+        /// <summary>One more than the highest numeric RefNumber of <paramref name="kind"/> ("1" for the first).</summary>
+        public string NextRefNumber(string kind)
+        {
+            long highest = 0;
+            foreach (XElement record in document.Root.Elements(kind))
+            {
+                long number;
+                if (long.TryParse((string)record.Attribute("RefNumber"), out number) && number > highest) highest = number;
+            }
+            return (highest + 1).ToString(CultureInfo.InvariantCulture);
+        }
+
+        private XElement Stored(string kind, string id)
+        {
+            return document.Root.Elements(kind).FirstOrDefault(r => (string)r.Attribute("ID") == id);
+        }
+
+        private string NewID()
+        {
+            return (++lastID).ToString(CultureInfo.InvariantCulture);
+        }
+
+        private void Save()
+        {
+            document.Save(Path);
         }
     }
 }
