@@ -113,7 +113,7 @@ namespace DALROTIX
 
         /// <summary>
         /// Reads the company's name, address, phone and e-mail from the company file (the attributes
-        /// Name, Address1, Address2, City, State, PostalCode, Phone and Email of its company element)
+        /// Name, Addr1, Addr2, City, State, PostalCode, Phone and Email of its company element)
         /// for the letterhead of the next prints.
         /// </summary>
         public void GetCompanyInfo(Session session)

@@ -89,7 +89,7 @@ namespace DALROTIX
             OrderData = new OrderDataDataTable();
             DetailData = new DetailDataDataTable();
             CompanyData = new DataTable("CompanyData");
-            foreach (string name in new[] { "Name", "Address1", "Address2", "City", "State", "PostalCode", "Phone", "Email" })
+            foreach (string name in new[] { "Name", "Addr1", "Addr2", "City", "State", "PostalCode", "Phone", "Email" })
             {
                 CompanyData.Columns.Add(name, typeof(string));
             }

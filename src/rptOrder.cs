@@ -16,7 +16,7 @@ namespace DALROTIX
             DetailMember = dtaOrder.OrderDetailRelation;
             Header.Fields.AddRange(new[]
             {
-                "CompanyData.Name", "CompanyData.Address1", "CompanyData.Address2", "CompanyData.City",
+                "CompanyData.Name", "CompanyData.Addr1", "CompanyData.Addr2", "CompanyData.City",
                 "CompanyData.State", "CompanyData.PostalCode", "CompanyData.Phone", "CompanyData.Email",
                 "TransDate", "CustomerFullName", "BillAddressBlock", "ShipAddressBlock", "PONumber",
                 "Terms", "DueDate", "SalesRep", "ShipMethod", "ShipDate", "LinkedOrder"
