@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using DALROTIX.Quick;
 
@@ -73,6 +74,48 @@ namespace DALROTIX
         public static int NumberOfItemFields
         {
             get { return 15; }
+        }
+
+        /// <summary>The entry of the custom-field lists that turns a setting off.</summary>
+        public static string disableValue
+        {
+            get { return "(disable)"; }
+        }
+
+        /// <summary>
+        /// The entries of a custom-field list: the first <paramref name="count"/> names that the
+        /// company file defines, and the setting's own value when it is not among them.
+        /// </summary>
+        public static string[] CustomFieldList(string[] definitions, ParmletQValue current, int count)
+        {
+            List<string> entries = new List<string>(definitions.Take(count));
+            if (current.ParmValue.Length > 0 && !entries.Contains(current.ParmValue))
+            {
+                entries.Add(current.ParmValue);
+            }
+            return entries.ToArray();
+        }
+
+        /// <summary>
+        /// Puts the custom field chosen in the preferences into <paramref name="target"/>: a blank
+        /// choice or the disable entry turns it off; a field that the company file does not define
+        /// for <paramref name="kind"/> is refused with a warning, and false comes back.
+        /// </summary>
+        public bool PrefFieldSetting(object gridValue, ParmletQValue target, enObjectType kind)
+        {
+            string fieldName = gridValue == null ? "" : gridValue.ToString();
+            if (fieldName.Length == 0 || fieldName.ToLower() == disableValue)
+            {
+                target.Enabled = false;
+                return true;
+            }
+            if (!QuickField.ListItemNames(CurrentSession).Contains(fieldName))
+            {
+                DALROTIXError.Warning(string.Format("The company file has no {0} custom field named {1}", kind, fieldName));
+                return false;
+            }
+            target.Value = fieldName;
+            return true;
         }
 
         private string FileName
