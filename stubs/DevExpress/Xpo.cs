@@ -1,9 +1,10 @@
 // Stand-in for DevExpress XPO persistence (DevExpress.Xpo, DevExpress.Xpo.DB, DevExpress.Data.Filtering).
 // Objects are kept in the file that the connection string's Data Source names, as one XML element
-// per object; only the members that src/ calls are here.
+// per object; only the members that src/ calls are here. An XPCollection binds as a list source.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -13,6 +14,8 @@ using System.Xml.Linq;
 namespace DevExpress.Xpo.DB
 {
     public enum AutoCreateOption { DatabaseAndSchema, None }
+
+    public enum SortingDirection { Ascending }
 }
 
 namespace DevExpress.Data.Filtering
@@ -138,16 +141,26 @@ namespace DevExpress.Xpo
             item.IsChanged = false;
         }
 
+        /// <summary>Raised by Delete, so the collections of this session drop the object.</summary>
+        internal event Action<object> Deleted;
+
         public void Delete(object theObject)
         {
             XPObject item = (XPObject)theObject;
             XDocument document = Layer.Load();
             document.Root.Elements(item.GetType().FullName).Where(e => (int)e.Attribute("Oid") == item.Oid).Remove();
             Layer.Store(document);
+            Deleted?.Invoke(item);
         }
     }
 
-    public class XPObject
+    public interface IXPSimpleObject
+    {
+        Session Session { get; }
+    }
+
+    /// <summary>A persistent object; the end of an edit (IEditableObject.EndEdit) saves it if it changed.</summary>
+    public class XPObject : IXPSimpleObject, IEditableObject
     {
         public XPObject() : this(new Session()) { }
 
@@ -173,25 +186,105 @@ namespace DevExpress.Xpo
         {
             Session.Save(this);
         }
+
+        void IEditableObject.BeginEdit() { }
+
+        void IEditableObject.CancelEdit() { }
+
+        void IEditableObject.EndEdit()
+        {
+            if (IsChanged) Save();
+        }
     }
 
-    public class XPCollection : IEnumerable, IDisposable
+    public class SortProperty
+    {
+        internal readonly string PropertyName;
+
+        public SortProperty(string propertyName, SortingDirection direction)
+        {
+            PropertyName = propertyName.Trim('[', ']');
+        }
+    }
+
+    /// <summary>
+    /// The objects of ObjectType that meet the criteria, in Sorting order, read when first listed.
+    /// Bound, it gives a list that adds new objects in its session and drops deleted ones.
+    /// </summary>
+    public class XPCollection : IListSource, ISupportInitialize, IEnumerable, IDisposable
     {
         private readonly Session session = new Session();
-        private readonly Type objectType;
         private readonly CriteriaOperator criteria;
+        private ObjectList list;
+
+        public XPCollection() { }
 
         public XPCollection(Type objectType, CriteriaOperator criteria)
         {
-            this.objectType = objectType;
+            ObjectType = objectType;
             this.criteria = criteria;
+        }
+
+        public Type ObjectType { get; set; }
+        public List<SortProperty> Sorting { get; } = new List<SortProperty>();
+
+        bool IListSource.ContainsListCollection
+        {
+            get { return false; }
+        }
+
+        IList IListSource.GetList()
+        {
+            if (list != null) return list;
+            IEnumerable<XPObject> objects = session.Load(ObjectType).Where(o => criteria == null || criteria.Fit(o));
+            IOrderedEnumerable<XPObject> sorted = null;
+            foreach (SortProperty sort in Sorting)
+            {
+                PropertyInfo property = ObjectType.GetProperty(sort.PropertyName);
+                Func<XPObject, object> key = o => property.GetValue(o, null);
+                sorted = sorted == null ? objects.OrderBy(key) : sorted.ThenBy(key);
+            }
+            return list = new ObjectList(this, (sorted ?? objects).Cast<object>().ToList());
         }
 
         public IEnumerator GetEnumerator()
         {
-            return session.Load(objectType).Where(o => criteria == null || criteria.Fit(o)).GetEnumerator();
+            return ((IListSource)this).GetList().GetEnumerator();
         }
 
+        void ISupportInitialize.BeginInit() { }
+
+        void ISupportInitialize.EndInit() { }
+
         public void Dispose() { }
+
+        private class ObjectList : BindingList<object>, ITypedList
+        {
+            private readonly XPCollection owner;
+
+            public ObjectList(XPCollection owner, IList<object> objects) : base(objects)
+            {
+                this.owner = owner;
+                AllowNew = true;
+                owner.session.Deleted += o => Remove(o);
+            }
+
+            protected override object AddNewCore()
+            {
+                object item = Activator.CreateInstance(owner.ObjectType, owner.session);
+                Add(item);
+                return item;
+            }
+
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+            {
+                return TypeDescriptor.GetProperties(owner.ObjectType);
+            }
+
+            public string GetListName(PropertyDescriptor[] listAccessors)
+            {
+                return owner.ObjectType.Name;
+            }
+        }
     }
 }
