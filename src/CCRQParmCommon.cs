@@ -31,7 +31,7 @@ namespace DALROTIX
     /// <summary>
     /// The application's own parameters; it holds the open company session.
     /// </summary>
-    public class CCRQParmUser
+    public class CCRQParmUser : DALROTIXParmUser
     {
         public CCRQParmUser(Session inSession)
         {

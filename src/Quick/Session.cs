@@ -15,7 +15,14 @@ namespace DALROTIX.Quick
 
         public Session(string companyFilePath)
         {
-            companyFile = CompanyFile.Open(companyFilePath);
+            try
+            {
+                companyFile = CompanyFile.Open(companyFilePath);
+            }
+            catch (System.IO.IOException ex)
+            {
+                throw new DALROTIXPermissionException("The company file cannot be opened: " + companyFilePath, ex);
+            }
             _ActiveSession = this;
         }
 
