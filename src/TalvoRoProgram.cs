@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DALROTIXLibForm;
 using DALROTIXLibApp;
-using DALROTIXLibMisc;
 
 namespace DALROTIX
 {

@@ -459,7 +459,7 @@ namespace DALROTIX
 					Item.SetCustomFieldDefinitions(this.companyParm);
 					// This shows the Symphony report when the feature is on. It never hides it
 					// here, so turning the feature off keeps the item on screen until restart.
-					if (this.companyParm.SymphonyFlowers.Enabled)
+					if (this.companyParm.GalbeVio.Enabled)
 					{
 						this.mnuReportSymphony.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
 					}
