@@ -128,6 +128,18 @@ namespace DALROTIX
             get { return DALROTIXInfo.CommonFolder; }
         }
 
+        /// <summary>The file, in the COMMON folder, of a window's own parameters: the type's name, then <paramref name="suffix"/>.</summary>
+        public string ParmFileName(Type formType, string suffix)
+        {
+            return Path.Combine(BaseDirectory, formType.Name + suffix + ".xml");
+        }
+
+        /// <summary>The file that the company parameters are kept in.</summary>
+        public string CurrentParameterFileName()
+        {
+            return FileName;
+        }
+
         public string HelpFileName { get; private set; }
         public CCRQParmUser ApplicationParm { get; private set; }
 

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DALROTIXMiscFunc;
 using DALROTIX.Quick;
 using DevExpress.Xpo;
 

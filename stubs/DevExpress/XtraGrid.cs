@@ -280,6 +280,8 @@ namespace DevExpress.XtraGrid.Columns
         internal int index = -1;
         private string name, fieldName, caption;
         private RepositoryItem columnEdit;
+        private int width;
+        private DataGridViewColumn shownColumn;
 
         public string Name
         {
@@ -321,6 +323,17 @@ namespace DevExpress.XtraGrid.Columns
             set { index = value; visible = value >= 0; View?.Place(this, value); }
         }
 
+        /// <summary>The width of the column as last shown (a width the user drags is kept); 0 before it is shown, unless set.</summary>
+        public int Width
+        {
+            get { return shownColumn != null ? shownColumn.Width : width; }
+            set
+            {
+                width = value;
+                if (shownColumn != null && value > 0) shownColumn.Width = value;
+            }
+        }
+
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
@@ -343,6 +356,9 @@ namespace DevExpress.XtraGrid.Columns
             column.Name = Name;
             column.HeaderText = string.IsNullOrEmpty(Caption) ? FieldName : Caption;
             column.Tag = this;
+            if (shownColumn != null) width = shownColumn.Width;
+            if (width > 0) column.Width = width;
+            shownColumn = column;
             column.SortMode = DataGridViewColumnSortMode.NotSortable;
             column.ReadOnly = !CanEdit;
             if (DisplayFormat.FormatType != FormatType.None) column.DefaultCellStyle.Format = DisplayFormat.FormatString;
