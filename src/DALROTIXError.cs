@@ -9,6 +9,11 @@ namespace DALROTIX
     /// </summary>
     public class DALROTIXError : Form
     {
+        public DALROTIXError(string message)
+            : this(message, null, null)
+        {
+        }
+
         public DALROTIXError(Exception exception, string message)
             : this(message, exception, null)
         {

@@ -6,7 +6,6 @@ namespace DALROTIX
 
     using DALROTIX.Quick;
 
-    using DALROTIX.Quick.Serializers;
 
     using DevExpress.Utils;
     using DevExpress.XtraGrid;
@@ -16,7 +15,6 @@ namespace DALROTIX
     using DevExpress.XtraGrid.Views.Layout;
     using DevExpress.XtraGrid.Repository;
 
-    using CCRXPO;
 
     /// <summary>
     /// Order-entry customization that adds packaging, per-pound and price-lock columns and reprices

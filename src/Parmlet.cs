@@ -62,6 +62,7 @@ namespace DALROTIX
 
         public string Value
         {
+            get { return parmValue; }
             set
             {
                 parmValue = value;

@@ -61,14 +61,16 @@ namespace DALROTIX.Quick
         public bool IsToBeEmailed { get { return AttrBool("IsToBeEmailed"); } set { SetBool("IsToBeEmailed", value); } }
         public bool IsPending { get { return AttrBool("IsPending"); } }
         public string Template { get { return Attr("Template"); } set { SetAttr("Template", value); } }
-        public string PONumber { get { return Attr("PONumber"); } }
+        public string PONumber { get { return Attr("PONumber"); } set { SetAttr("PONumber", value); } }
         public string FOB { get { return Attr("FOB"); } }
         public string Memo { get { return Attr("Memo"); } }
         public string Class { get { return Attr("Class"); } }
         public string Terms { get { return Attr("Terms"); } }
-        public string SalesRep { get { return Attr("SalesRep"); } }
-        public string ShipMethod { get { return Attr("ShipMethod"); } }
-        public string CustomerMsg { get { return Attr("CustomerMsg"); } }
+        public string SalesRep { get { return Attr("SalesRep"); } set { SetAttr("SalesRep", value); } }
+        public string ShipMethod { get { return Attr("ShipMethod"); } set { SetAttr("ShipMethod", value); } }
+        public string CustomerMsg { get { return Attr("CustomerMsg"); } set { SetAttr("CustomerMsg", value); } }
+        /// <summary>The customer's sales-tax code on this transaction.</summary>
+        public string CustomerSalesTaxCode { get { return Attr("CustomerSalesTaxCode"); } set { SetAttr("CustomerSalesTaxCode", value); } }
         public string OrderMessage { get { return Attr("OrderMessage"); } }
         public string Other { get { return Attr("Other"); } }
         public string OrderParameter { get { return Attr("OrderParameter"); } }
@@ -143,6 +145,37 @@ namespace DALROTIX.Quick
             {
                 TxnDate = DateTime.Today;
             }
+            List<OrderDetail> written = WriteLines();
+            CurrentSession.File.Add(record);
+            foreach (OrderDetail line in written)
+            {
+                line.OrderID = ID;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Writes the transaction, with its selected lines, over its record in the company file;
+        /// totals and tax are worked out again. False when it is not in the file.
+        /// </summary>
+        public bool Modify(out string error)
+        {
+            if (!ResolveName(out error))
+            {
+                return false;
+            }
+            WriteLines();
+            if (!CurrentSession.File.Modify(record))
+            {
+                error = "Not in the company file: " + FullName;
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>Puts the selected lines and the totals into the record, and returns those lines.</summary>
+        private List<OrderDetail> WriteLines()
+        {
             record.Elements("Line").Remove();
             List<OrderDetail> written = DetailLines.Where(line => line.Selected).ToList();
             foreach (OrderDetail line in written)
@@ -154,12 +187,7 @@ namespace DALROTIX.Quick
             {
                 record.Descendants("Custom").Remove();
             }
-            CurrentSession.File.Add(record);
-            foreach (OrderDetail line in written)
-            {
-                line.OrderID = ID;
-            }
-            return true;
+            return written;
         }
 
         /// <summary>Sets the customer's ID, and its tax item when none is set, from CustomerName; false when there is no such customer.</summary>
@@ -268,6 +296,9 @@ namespace DALROTIX.Quick
         protected override string Kind { get { return "Invoice"; } }
         public override enObjectType ObjectType() { return enObjectType.Invoice; }
         protected override OrderDetail NewDetail() { return new InvoiceDetail(CurrentSession); }
+
+        /// <summary>The receivables account the invoice is posted to.</summary>
+        public string ARAccount { get { return Attr("ARAccount"); } set { SetAttr("ARAccount", value); } }
     }
 
     public class SalesOrder : Order

@@ -4,14 +4,15 @@ namespace DALROTIX.Quick
 {
     /// <summary>
     /// The kind of an accounting object: a transaction, an item kind or a kind of order line.
-    /// Sale and Order are the order forms' names for Invoice and SalesOrder.
+    /// Sale and Order are the order forms' names for Invoice and SalesOrder; they come first so
+    /// that a value's name (ToString) is Invoice or SalesOrder.
     /// </summary>
     public enum enObjectType
     {
-        Invoice,
-        Sale = Invoice,
-        SalesOrder,
-        Order = SalesOrder,
+        Sale,
+        Invoice = Sale,
+        Order,
+        SalesOrder = Order,
         Estimate,
         CreditMemo,
         PurchaseOrder,

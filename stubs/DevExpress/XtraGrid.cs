@@ -429,6 +429,20 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; }
     }
 
+    public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
+
+    public class RowObjectEventArgs : EventArgs
+    {
+        public RowObjectEventArgs(int rowHandle, object row)
+        {
+            RowHandle = rowHandle;
+            Row = row;
+        }
+
+        public int RowHandle { get; }
+        public object Row { get; }
+    }
+
     public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
 
     public class RowFilterEventArgs : EventArgs
@@ -524,7 +538,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// Rows of the grid's list (a CustomRowFilter handler may hide some; row handle i is the i-th
     /// shown row) with the columns in Shown order. Writing a cell, from code or from the grid,
     /// raises CellValueChanged when the value changes; typing into the new-item row adds a list
-    /// item and raises InitNewRow first.
+    /// item and raises InitNewRow first. Leaving a row, or UpdateCurrentRow, after cells changed
+    /// raises RowUpdated.
     /// </summary>
     public class GridView : BaseView
     {
@@ -534,6 +549,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private IList list;
         private PropertyDescriptorCollection fields;
         private int[] rows;
+        private bool rowChanged;
+        private int focusedRow = InvalidRowHandle;
 
         public GridView()
         {
@@ -559,6 +576,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CellValueChangedEventHandler CellValueChanged;
         public event InitNewRowEventHandler InitNewRow;
         public event RowFilterEventHandler CustomRowFilter;
+        public event RowObjectEventHandler RowUpdated;
         public event EventHandler DoubleClick;
 
         private DataGridView Table
@@ -655,6 +673,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             bool posted = Table == null || Table.EndEdit();
             manager?.EndCurrentEdit();
+            RowDone(FocusedRowHandle);
             return posted;
         }
 
@@ -777,7 +796,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             Table?.Invalidate();
             object now = field.GetValue(row);
             GridColumn column = Columns.ColumnByFieldName(fieldName);
-            if (!Equals(old, now) && column != null) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, now));
+            if (Equals(old, now)) return;
+            rowChanged = true;
+            if (column != null) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, now));
+        }
+
+        /// <summary>Raises RowUpdated for the row finished, when cells changed since the last one.</summary>
+        internal void RowDone(int rowHandle)
+        {
+            if (!rowChanged) return;
+            rowChanged = false;
+            RowUpdated?.Invoke(this, new RowObjectEventArgs(rowHandle, Row(rowHandle)));
+            rowChanged = false;
         }
 
         internal void Needed(DataGridViewCellValueEventArgs e)
@@ -831,9 +861,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (rowIndex >= 0) DoubleClick?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Keeps the binding manager's position on the focused row.</summary>
+        /// <summary>Keeps the binding manager's position on the focused row; a row left is finished.</summary>
         internal void Focused()
         {
+            int left = focusedRow;
+            focusedRow = FocusedRowHandle;
+            if (left != focusedRow && left >= 0) RowDone(left);
             int index = Index(FocusedRowHandle);
             if (manager != null && index >= 0 && manager.Position != index) manager.Position = index;
         }

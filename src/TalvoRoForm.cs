@@ -1,0 +1,454 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DALROTIX.Quick;
+
+namespace DALROTIX
+{
+    /// <summary>
+    /// The order-entry window for an invoice, a sales order or an estimate. The header holds the
+    /// customer (with its enabled custom fields), the date, numbers and the lists; the lines are
+    /// priced through the company's OrderFeature as items and quantities are entered. Save adds
+    /// the order to the company file, prints it, and closes the window.
+    /// </summary>
+    public partial class TalvoRoForm : BaseIIForm
+    {
+        private readonly enObjectType orderKind;
+        private readonly DALROTIXDatasetCustomer companyCustomerData;
+        private readonly DALROTIXDatasetSalesRep companySalesRepData;
+        private readonly DALROTIXDatasetItem companyItemData;
+        private readonly DALROTIXDatasetVendor companyVendorData;
+        private readonly OrderFeature formOrderFeature;
+        /// <summary>The editor of each enabled customer custom field, on the custom-field tab.</summary>
+        private readonly Dictionary<ParmletScreenCustom, Control> customFieldEditors = new Dictionary<ParmletScreenCustom, Control>();
+        private Customer companyCustomer;
+        private int lineIndex;
+        private double totalWeight;
+        private double perLbQuantity;
+
+        /// <summary>
+        /// Used only by the designer.
+        /// </summary>
+        private TalvoRoForm()
+        {
+            InitializeComponent();
+        }
+
+        public TalvoRoForm(TalvoRoParm inParm, enObjectType inKind, DALROTIXDatasetCustomer inCustomerData,
+            DALROTIXDatasetSalesTaxCode inSalesTaxData, DALROTIXDatasetSalesRep inSalesRepData, DALROTIXDatasetItem inItemData,
+            DALROTIXDatasetCustomerMsg inCustomerMsgData, DALROTIXDataSetShipMethod inShipMethodData, DALROTIXDatasetVendor inVendorData)
+        {
+            InitializeComponent();
+            companyParm = inParm;
+            orderKind = inKind;
+            companyCustomerData = inCustomerData;
+            companySalesRepData = inSalesRepData;
+            companyItemData = inItemData;
+            companyVendorData = inVendorData;
+            bindingSourceCustomer.DataSource = companyCustomerData.Data;
+            bindingSourceItem.DataSource = companyItemData.Data;
+            comboSalesRep.Properties.Items.AddRange(inSalesRepData.NameList);
+            comboShipMethod.Properties.Items.AddRange(inShipMethodData.NameList);
+            comboCustomerMsg.Properties.Items.AddRange(inCustomerMsgData.NameList);
+            comboSalesTaxCode.Properties.Items.AddRange(inSalesTaxData.NameList);
+            editTaxCode.Items.AddRange(inSalesTaxData.NameList);
+            editVendor.Items.AddRange(inVendorData.NameList);
+            DefaultInvoiceDate = DateTime.Today;
+            // The enabled item custom fields show in their Option columns; the variant set up
+            // next may take columns over for its own fields.
+            foreach (ParmletScreenCustom option in companyParm.ItemOption.Values)
+            {
+                DevExpress.XtraGrid.Columns.GridColumn column = gridviewDetail.Columns.ColumnByFieldName("Option" + option.OptionNumber.ToString("000"));
+                if (option.Enabled && column != null)
+                {
+                    column.Caption = option.ParmValue;
+                    column.OptionsColumn.ReadOnly = option.ReadOnlyStatus;
+                    column.Visible = true;
+                }
+            }
+            formOrderFeature = OrderFeature.SetOrderFeature(companyParm, this);
+            AddCustomFields();
+            SetKind();
+        }
+
+        //==========================   Members the order features use   =============================
+
+        /// <summary>The company's settings.</summary>
+        public TalvoRoParm companyParm { get; private set; }
+
+        /// <summary>The order's date, which the documents made from the order are also given.</summary>
+        public DateTime DefaultInvoiceDate
+        {
+            get { return dateOrder.DateTime.Date; }
+            set { dateOrder.DateTime = value; }
+        }
+
+        /// <summary>The vendor list, for choosing the vendor of a purchase order.</summary>
+        public DALROTIXQuickVendor DsVendor
+        {
+            get { return companyVendorData.Data; }
+        }
+
+        /// <summary>
+        /// Writes the header's customer custom fields onto an order already in the company file.
+        /// </summary>
+        public void CustomFieldsForOrder(Order workOrder)
+        {
+            string error;
+            if (customFieldEditors.Count == 0)
+            {
+                return;
+            }
+            foreach (KeyValuePair<ParmletScreenCustom, Control> field in customFieldEditors)
+            {
+                if (!workOrder.updateLocalField(field.Key.mapClassification(), CustomFieldText(field.Value), out error))
+                {
+                    DALROTIXInfo.CurrentLogger.logError(string.Format("Cannot save order custom field: {0}", error));
+                }
+            }
+            if (!workOrder.Modify(out error))
+            {
+                DALROTIXInfo.CurrentLogger.logError(string.Format("Cannot save order custom fields: {0}", error));
+            }
+        }
+
+        /// <summary>
+        /// Works the changed line's Amount out again (Quantity × Rate), then the order's totals.
+        /// </summary>
+        public static void updateAmount(GridView localView, CellValueChangedEventArgs e)
+        {
+            TalvoRoForm orderForm = (TalvoRoForm)localView.GridControl.FindForm();
+            OrderLines.DetailDataRow row = (OrderLines.DetailDataRow)localView.GetDataRow(e.RowHandle);
+            double amount = orderForm.formOrderFeature.CalculateAmount(DALROTIXConvert.Double(row.Quantity), DALROTIXConvert.Double(row.Rate));
+            localView.SetRowCellValue(e.RowHandle, orderForm.colAmount, amount);
+            orderForm.ShowTotals();
+        }
+
+        //==========================   Setup   =============================
+
+        /// <summary>The window's caption.</summary>
+        private void SetKind()
+        {
+            switch (orderKind)
+            {
+                case enObjectType.SalesOrder:
+                    Text = "Sales Order";
+                    break;
+                case enObjectType.Estimate:
+                    Text = "Estimate";
+                    break;
+                default:
+                    Text = "Invoice";
+                    break;
+            }
+            Text = OrderFormParm.CustomerLabel(Text);
+            lblCustomer.Text = groupHeader.Text = OrderFormParm.CustomerLabel(lblCustomer.Text);
+            tabCustomFields.Text = OrderFormParm.CustomerLabel(tabCustomFields.Text);
+        }
+
+        /// <summary>An editor for each enabled customer custom field: a check box or a text box.</summary>
+        private void AddCustomFields()
+        {
+            int top = 12;
+            foreach (ParmletScreenCustom field in formOrderFeature.CustomerCustomFields().Values)
+            {
+                LabelControl label = new LabelControl();
+                label.Location = new Point(12, top + 3);
+                label.Text = field.ParmValue;
+                Control editor = field.CheckBoxStatus ? (Control)new CheckEdit() : new TextEdit();
+                editor.Name = "editCustomer" + field.OptionNumber.ToString("000");
+                editor.Location = new Point(160, top);
+                editor.Size = new Size(250, 22);
+                editor.Enabled = !field.ReadOnlyStatus;
+                tabCustomFields.Controls.Add(label);
+                tabCustomFields.Controls.Add(editor);
+                customFieldEditors.Add(field, editor);
+                top += 28;
+            }
+        }
+
+        private static string CustomFieldText(Control editor)
+        {
+            CheckEdit check = editor as CheckEdit;
+            return check != null ? CCRQConvertOrder.BoolToText(check.Checked) : editor.Text;
+        }
+
+        private static void SetCustomFieldText(Control editor, string value)
+        {
+            CheckEdit check = editor as CheckEdit;
+            if (check != null)
+            {
+                check.Checked = CCRQConvertOrder.TextToBool(value);
+            }
+            else
+            {
+                editor.Text = value;
+            }
+        }
+
+        //==========================   Header   =============================
+
+        /// <summary>
+        /// A chosen customer brings its sales rep, tax code and custom fields; the lines can be
+        /// entered only once there is a customer.
+        /// </summary>
+        private void lookupCustomer_EditValueChanged(object sender, EventArgs e)
+        {
+            BaseFileObject found;
+            companyCustomerData.SortList.TryGetValue(Convert.ToString(lookupCustomer.EditValue), out found);
+            companyCustomer = found as Customer;
+            tabOrder.Enabled = companyCustomer != null;
+            if (companyCustomer == null)
+            {
+                return;
+            }
+            comboSalesRep.EditValue = companyCustomer.SalesRep;
+            comboSalesTaxCode.EditValue = companyCustomer.SalesTaxCode;
+            foreach (KeyValuePair<ParmletScreenCustom, Control> field in customFieldEditors)
+            {
+                SetCustomFieldText(field.Value, companyCustomer.getField(field.Key.mapClassification()));
+            }
+        }
+
+        /// <summary>The order's total, and its weight or per-lb quantity when the company uses them.</summary>
+        private void ShowTotals()
+        {
+            double total = 0.0;
+            totalWeight = 0.0;
+            for (int i = 0; i < gridviewDetail.DataRowCount; i++)
+            {
+                total += DALROTIXConvert.Double(Convert.ToString(gridviewDetail.GetRowCellValue(i, colAmount)));
+                totalWeight += DALROTIXConvert.Double(Convert.ToString(gridviewDetail.GetRowCellValue(i, colExtWeight)));
+            }
+            lblTotal.Text = string.Format("Total {0:n2}", total);
+            if (formOrderFeature.UseExtendedWeight)
+            {
+                lblTotal.Text = string.Format("{0}   {1} {2:n2}", lblTotal.Text, colExtWeight.Caption, totalWeight);
+            }
+            if (companyParm.WelriZa.Enabled)
+            {
+                lblTotal.Text = string.Format("{0}   Per Lb Quantity {1:n2}", lblTotal.Text, perLbQuantity);
+            }
+        }
+
+        //==========================   Lines   =============================
+
+        private void gridviewDetail_InitNewRow(object sender, InitNewRowEventArgs e)
+        {
+            GridView view = (GridView)sender;
+            view.SetRowCellValue(e.RowHandle, "Index", ++lineIndex);
+            view.SetRowCellValue(e.RowHandle, colSalesTaxCode, Convert.ToString(comboSalesTaxCode.EditValue));
+            formOrderFeature.InitNewRow(view, e);
+        }
+
+        /// <summary>
+        /// A chosen item fills the line and prices it; a new quantity prices it again; a new
+        /// quantity or rate works out the amount. Then the variant's own calculations run.
+        /// </summary>
+        private void gridviewDetail_CellValueChanged(object sender, CellValueChangedEventArgs e)
+        {
+            GridView view = (GridView)sender;
+            OrderLines.DetailDataRow row = (OrderLines.DetailDataRow)view.GetDataRow(e.RowHandle);
+            Item workItem = Item.ListFind(row.ItemRef, companyItemData.SortList);
+            if (e.Column == colItemRef && workItem != null)
+            {
+                view.SetRowCellValue(e.RowHandle, colDescription, workItem.Description);
+                view.SetRowCellValue(e.RowHandle, "ItemType", workItem.ItemType.ToString());
+                if (formOrderFeature.UseExtendedWeight)
+                {
+                    view.SetRowCellValue(e.RowHandle, "UnitWeight", workItem.getFieldDouble(companyParm.ExtendedWeight.mapClassification()));
+                }
+                if (companyParm.BravedexGlass.Enabled)
+                {
+                    OrderFeatureBravedex.NewItem(companyParm, view, workItem);
+                }
+                formOrderFeature.NewItemUpdate(view, e, workItem);
+                PriceLine(view, e.RowHandle, row, workItem);
+            }
+            else if (e.Column == colQuantity)
+            {
+                if (workItem != null)
+                {
+                    PriceLine(view, e.RowHandle, row, workItem);
+                }
+                updateAmount(view, e);
+            }
+            else if (e.Column == colRate)
+            {
+                updateAmount(view, e);
+            }
+            formOrderFeature.OtherCellValuesChanged(view, e);
+            if (companyParm.BravedexGlass.Enabled)
+            {
+                OrderFeatureBravedex.BravedexCellValueChanged(view, e);
+            }
+        }
+
+        /// <summary>
+        /// Prices the line for its quantity and the customer, from the item's list price on a new
+        /// line and from the line's own rate on a line of an opened order; the weight follows.
+        /// </summary>
+        private void PriceLine(GridView view, int rowHandle, OrderLines.DetailDataRow row, Item workItem)
+        {
+            bool isUpdated;
+            string priceModifier;
+            bool isNewItem = DALROTIXConvert.IsBlank(row.TxnID);
+            double quantity = DALROTIXConvert.Double(row.Quantity);
+            double startPrice = isNewItem ? workItem.SalesPrice : DALROTIXConvert.Double(row.Rate);
+            double price = formOrderFeature.CalculatePrice(row.ItemRef, startPrice, companyCustomer, quantity, companyItemData,
+                companyParm.priceRounding, isNewItem, out isUpdated, out priceModifier);
+            if (formOrderFeature.UseExtendedWeight)
+            {
+                view.SetRowCellValue(rowHandle, colExtWeight, row.UnitWeight * quantity);
+            }
+            view.SetRowCellValue(rowHandle, colRate, price);
+        }
+
+        private void gridviewDetail_RowUpdated(object sender, RowObjectEventArgs e)
+        {
+            if (companyParm.WelriZa.Enabled)
+            {
+                perLbQuantity = OrderFeatureWelriZa.RowUpdated(sender, companyParm, companyItemData);
+                ShowTotals();
+            }
+        }
+
+        //==========================   Save   =============================
+
+        private void mnuSave_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            Save();
+        }
+
+        /// <summary>Saves the order, prints it, and closes the window.</summary>
+        private void Save()
+        {
+            gridviewDetail.PostEditor();
+            gridviewDetail.UpdateCurrentRow();
+            if (companyCustomer == null)
+            {
+                return;
+            }
+            Order workOrder = BuildOrder(orderKind);
+            if (!SaveOrder(workOrder))
+            {
+                return;
+            }
+            PrintingDialog.ClearPOToPrint();
+            PrintOrder(workOrder);
+            Close();
+        }
+
+        /// <summary>Adds the order to the company file; false after a warning when that fails.</summary>
+        private bool SaveOrder(Order workOrder)
+        {
+            string error;
+            if (!workOrder.Add(null, out error))
+            {
+                DALROTIXInfo.CurrentLogger.logError(error);
+                DALROTIXError.Warning(string.Format("Cannot save the {0}: {1}", workOrder.ObjectType(), error));
+                return false;
+            }
+            CustomFieldsForOrder(workOrder);
+            txtRefNumber.Text = workOrder.FullName;
+            return true;
+        }
+
+        private Order NewOrder(enObjectType kind)
+        {
+            switch (kind)
+            {
+                case enObjectType.SalesOrder:
+                    return new SalesOrder(companyParm.CurrentSession);
+                case enObjectType.Estimate:
+                    return new Estimate(companyParm.CurrentSession);
+                default:
+                    return new Invoice(companyParm.CurrentSession);
+            }
+        }
+
+        /// <summary>
+        /// The order of <paramref name="kind"/> made from the header and the lines, with the
+        /// kind's template.
+        /// </summary>
+        private Order BuildOrder(enObjectType kind)
+        {
+            Order.MarkIsToBePrinted = companyParm.MarkAsPrinted.Enabled;
+            Order workOrder = NewOrder(kind);
+            ParmletValue template = kind == enObjectType.SalesOrder ? companyParm.SalesOrderTemplate
+                : kind == enObjectType.Estimate ? companyParm.EstimateTemplate : companyParm.InvoiceTemplate;
+            if (!DALROTIXConvert.IsBlank(template.ParmValue))
+            {
+                workOrder.Template = template.ParmValue;
+            }
+            Invoice invoice = workOrder as Invoice;
+            if (invoice != null && !DALROTIXConvert.IsBlank(companyParm.AccountReceivable.ParmValue))
+            {
+                invoice.ARAccount = companyParm.AccountReceivable.ParmValue;
+            }
+            formOrderFeature.SetCustomFieldMaps(workOrder);
+            workOrder.AllowAddDataExt = true;
+            workOrder.CustomerName = companyCustomer.FullName;
+            workOrder.TxnDate = DefaultInvoiceDate;
+            workOrder.PONumber = txtPONumber.Text;
+            workOrder.SalesRep = Convert.ToString(comboSalesRep.EditValue);
+            workOrder.ShipMethod = Convert.ToString(comboShipMethod.EditValue);
+            workOrder.CustomerMsg = Convert.ToString(comboCustomerMsg.EditValue);
+            workOrder.CustomerSalesTaxCode = Convert.ToString(comboSalesTaxCode.EditValue);
+            workOrder.BillAddress = workOrder.BillAddress ?? companyCustomer.BillAddress;
+            workOrder.ShipAddress = workOrder.ShipAddress ?? companyCustomer.ShipAddress;
+            workOrder.DetailLines.Clear();
+            foreach (OrderLines.DetailDataRow row in dsOrderLines.DetailData.Rows)
+            {
+                if (row.RowState == DataRowState.Deleted || (DALROTIXConvert.IsBlank(row.ItemRef) && DALROTIXConvert.IsBlank(row.Description)))
+                {
+                    continue;
+                }
+                OrderDetail detail = kind == enObjectType.SalesOrder ? new SalesOrderDetail(companyParm.CurrentSession)
+                    : kind == enObjectType.Estimate ? (OrderDetail)new EstimateDetail(companyParm.CurrentSession) : new InvoiceDetail(companyParm.CurrentSession);
+                detail.ItemRefName = row.ItemRef;
+                detail.Description = row.Description;
+                detail.Quantity = DALROTIXConvert.Double(row.Quantity);
+                if (row.RateType == enOrderRate.Percent.ToString())
+                {
+                    detail.RatePercent = DALROTIXConvert.Double(row.Rate);
+                }
+                else
+                {
+                    detail.Rate = DALROTIXConvert.Double(row.Rate);
+                }
+                detail.Amount = DALROTIXConvert.Double(row.Amount);
+                detail.Class = row.Class;
+                detail.SalesTaxCode = row.SalesTaxCode;
+                detail.Other1 = row.Other1;
+                detail.Other2 = row.Other2;
+                formOrderFeature.SaveRows(companyParm, row, detail);
+                workOrder.AddDetail(detail, DALROTIXConvert.IsBlank(row.ItemType) ? enObjectType.Comment : Enum<enObjectType>.Parse(row.ItemType));
+            }
+            return workOrder;
+        }
+
+        /// <summary>Builds the order's print data and opens the printing dialog on it.</summary>
+        private void PrintOrder(Order printOrder)
+        {
+            BaseFileObject salesRep;
+            companySalesRepData.SortList.TryGetValue(printOrder.SalesRep, out salesRep);
+            OrderPrint.Weight = totalWeight;
+            OrderPrint.SalesRepName = salesRep == null ? "" : ((QuickList)salesRep).Field("SalesRepName");
+            dtaOrder printData = new dtaOrder();
+            printOrder.FormatDataSetForPrinting = true;
+            OrderPrint.AddOrder(printData, companyCustomer, printOrder, 1, formOrderFeature);
+            using (PrintingDialog printDialog = new PrintingDialog(companyParm, formOrderFeature, printData, printOrder.ObjectType()))
+            {
+                printDialog.CustomerEmail = companyCustomer.Email;
+                printDialog.ShowDialog();
+            }
+        }
+    }
+}
