@@ -394,7 +394,7 @@ namespace DALROTIX
             workRow.ItemRef = (foundArg.Selected).FullName;
             workRow.Description = foundArg.Selected.Description;
             double QuantityToAdd = foundArg.Quantity;
-            QuantityToAdd.ToString();
+            workRow.Quantity = QuantityToAdd.ToString();
             workRow.Rate = foundArg.Price.ToString();
             workRow.Amount = CalculateAmount(foundArg.Quantity, foundArg.Price).ToString();
             // The index is incremented before it is assigned, so the first added line gets the

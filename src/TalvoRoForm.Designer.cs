@@ -84,6 +84,11 @@ namespace DALROTIX
             this.editComboBox = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
             this.barOrder = new DevExpress.XtraBars.Bar();
             this.mnuSave = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuSaveInvoice = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuSavePick = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuSavePurchase = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuOpen = new DevExpress.XtraBars.BarButtonItem();
+            this.mnuHistory = new DevExpress.XtraBars.BarButtonItem();
             ((System.ComponentModel.ISupportInitialize)(this.BaseFormBarManager)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dxErrorProviderBase)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dsOrderLines)).BeginInit();
@@ -114,9 +119,14 @@ namespace DALROTIX
             this.BaseFormBarManager.Bars.AddRange(new DevExpress.XtraBars.Bar[] {
             this.barOrder});
             this.BaseFormBarManager.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
-            this.mnuSave});
+            this.mnuSave,
+            this.mnuSaveInvoice,
+            this.mnuSavePick,
+            this.mnuSavePurchase,
+            this.mnuOpen,
+            this.mnuHistory});
             this.BaseFormBarManager.MainMenu = this.barOrder;
-            this.BaseFormBarManager.MaxItemId = 1;
+            this.BaseFormBarManager.MaxItemId = 6;
             // 
             // sbarStatus
             // 
@@ -131,7 +141,12 @@ namespace DALROTIX
             this.barOrder.DockRow = 0;
             this.barOrder.DockStyle = DevExpress.XtraBars.BarDockStyle.Top;
             this.barOrder.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-            new DevExpress.XtraBars.LinkPersistInfo(this.mnuSave)});
+            new DevExpress.XtraBars.LinkPersistInfo(this.mnuSave),
+            new DevExpress.XtraBars.LinkPersistInfo(this.mnuSaveInvoice),
+            new DevExpress.XtraBars.LinkPersistInfo(this.mnuSavePick),
+            new DevExpress.XtraBars.LinkPersistInfo(this.mnuSavePurchase),
+            new DevExpress.XtraBars.LinkPersistInfo(this.mnuOpen),
+            new DevExpress.XtraBars.LinkPersistInfo(this.mnuHistory)});
             this.barOrder.OptionsBar.UseWholeRow = true;
             this.barOrder.Text = "Order";
             // 
@@ -141,6 +156,41 @@ namespace DALROTIX
             this.mnuSave.Id = 0;
             this.mnuSave.Name = "mnuSave";
             this.mnuSave.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuSave_ItemClick);
+            // 
+            // mnuSaveInvoice
+            // 
+            this.mnuSaveInvoice.Caption = "Save and Convert to &Invoice";
+            this.mnuSaveInvoice.Id = 1;
+            this.mnuSaveInvoice.Name = "mnuSaveInvoice";
+            this.mnuSaveInvoice.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuSave_ItemClick);
+            // 
+            // mnuSavePick
+            // 
+            this.mnuSavePick.Caption = "Save and &Pick";
+            this.mnuSavePick.Id = 2;
+            this.mnuSavePick.Name = "mnuSavePick";
+            this.mnuSavePick.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuSave_ItemClick);
+            // 
+            // mnuSavePurchase
+            // 
+            this.mnuSavePurchase.Caption = "Save and Convert to P&urchase Orders";
+            this.mnuSavePurchase.Id = 3;
+            this.mnuSavePurchase.Name = "mnuSavePurchase";
+            this.mnuSavePurchase.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuSave_ItemClick);
+            // 
+            // mnuOpen
+            // 
+            this.mnuOpen.Caption = "&Open";
+            this.mnuOpen.Id = 4;
+            this.mnuOpen.Name = "mnuOpen";
+            this.mnuOpen.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuOpen_ItemClick);
+            // 
+            // mnuHistory
+            // 
+            this.mnuHistory.Caption = "&History";
+            this.mnuHistory.Id = 5;
+            this.mnuHistory.Name = "mnuHistory";
+            this.mnuHistory.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.mnuHistory_ItemClick);
             // 
             // dsOrderLines
             // 
@@ -693,5 +743,10 @@ namespace DALROTIX
         internal DevExpress.XtraEditors.Repository.RepositoryItemComboBox editComboBox;
         private DevExpress.XtraBars.Bar barOrder;
         private DevExpress.XtraBars.BarButtonItem mnuSave;
+        private DevExpress.XtraBars.BarButtonItem mnuSaveInvoice;
+        private DevExpress.XtraBars.BarButtonItem mnuSavePick;
+        private DevExpress.XtraBars.BarButtonItem mnuSavePurchase;
+        private DevExpress.XtraBars.BarButtonItem mnuOpen;
+        private DevExpress.XtraBars.BarButtonItem mnuHistory;
     }
 }

@@ -15,7 +15,8 @@ namespace DALROTIX
     /// The order-entry window for an invoice, a sales order or an estimate. The header holds the
     /// customer (with its enabled custom fields), the date, numbers and the lists; the lines are
     /// priced through the company's OrderFeature as items and quantities are entered. Save adds
-    /// the order to the company file, prints it, and closes the window.
+    /// the order to the company file (or writes an order opened from it back), prints it, and
+    /// closes the window; the other save actions also convert the order or pick it.
     /// </summary>
     public partial class TalvoRoForm : BaseIIForm
     {
@@ -28,6 +29,8 @@ namespace DALROTIX
         /// <summary>The editor of each enabled customer custom field, on the custom-field tab.</summary>
         private readonly Dictionary<ParmletScreenCustom, Control> customFieldEditors = new Dictionary<ParmletScreenCustom, Control>();
         private Customer companyCustomer;
+        /// <summary>The order opened from the company file; Save writes it back instead of adding one.</summary>
+        private Order loadedOrder;
         private int lineIndex;
         private double totalWeight;
         private double perLbQuantity;
@@ -132,19 +135,22 @@ namespace DALROTIX
 
         //==========================   Setup   =============================
 
-        /// <summary>The window's caption.</summary>
+        /// <summary>The window's caption and the save actions its kind of order offers.</summary>
         private void SetKind()
         {
             switch (orderKind)
             {
                 case enObjectType.SalesOrder:
                     Text = "Sales Order";
+                    mnuSavePick.Visibility = BarItemVisibility.Never;
                     break;
                 case enObjectType.Estimate:
                     Text = "Estimate";
+                    mnuSavePurchase.Visibility = BarItemVisibility.Never;
                     break;
                 default:
                     Text = "Invoice";
+                    mnuSaveInvoice.Visibility = mnuSavePick.Visibility = mnuSavePurchase.Visibility = BarItemVisibility.Never;
                     break;
             }
             Text = OrderFormParm.CustomerLabel(Text);
@@ -319,15 +325,76 @@ namespace DALROTIX
             }
         }
 
-        //==========================   Save   =============================
+        /// <summary>Adds the items the customer bought before, as chosen in the history window.</summary>
+        private void mnuHistory_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (companyCustomer != null)
+            {
+                lineIndex = formOrderFeature.HistoryProcess(lineIndex, null, companyItemData, companyCustomer, dsOrderLines);
+                ShowTotals();
+            }
+        }
+
+        //==========================   Open and save   =============================
+
+        /// <summary>Loads the order of this window's kind whose number is in the Number box.</summary>
+        private void mnuOpen_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            Order found = NewOrder(orderKind);
+            formOrderFeature.SetCustomFieldMaps(found);
+            if (!found.Find(new Filter(enFilterType.fltMatches, txtRefNumber.Text)))
+            {
+                DALROTIXError.Warning(string.Format("{0} {1} not found", Text, txtRefNumber.Text));
+                return;
+            }
+            lookupCustomer.EditValue = found.CustomerName;
+            DefaultInvoiceDate = found.TxnDate;
+            txtPONumber.Text = found.PONumber;
+            comboSalesRep.EditValue = found.SalesRep;
+            comboShipMethod.EditValue = found.ShipMethod;
+            comboCustomerMsg.EditValue = found.CustomerMsg;
+            comboSalesTaxCode.EditValue = found.CustomerSalesTaxCode;
+            foreach (KeyValuePair<ParmletScreenCustom, Control> field in customFieldEditors)
+            {
+                SetCustomFieldText(field.Value, found.getField(field.Key.mapClassification()));
+            }
+            dsOrderLines.DetailData.Clear();
+            lineIndex = 0;
+            foreach (OrderDetail looprow in found.DetailLines)
+            {
+                lineIndex = OrderFeature.AddDetailRow(looprow, lineIndex, formOrderFeature, companyItemData, found, dsOrderLines);
+            }
+            loadedOrder = found;
+            ShowTotals();
+        }
 
         private void mnuSave_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Save();
+            if (e.Item == mnuSaveInvoice)
+            {
+                Save(enSaveFormAction.ConvertToInvoice);
+            }
+            else if (e.Item == mnuSavePick)
+            {
+                Save(enSaveFormAction.Pick);
+            }
+            else if (e.Item == mnuSavePurchase)
+            {
+                Save(enSaveFormAction.ConvertToPurchaseOrder);
+            }
+            else
+            {
+                Save(enSaveFormAction.Standard);
+            }
         }
 
-        /// <summary>Saves the order, prints it, and closes the window.</summary>
-        private void Save()
+        /// <summary>
+        /// Saves the order, then: ConvertToInvoice adds an invoice with its lines; Pick first
+        /// picks lines of the estimate into a sales order; ConvertToPurchaseOrder adds a purchase
+        /// order per vendor. The order (or the invoice) is then printed with the purchase orders,
+        /// and the window closes.
+        /// </summary>
+        private void Save(enSaveFormAction action)
         {
             gridviewDetail.PostEditor();
             gridviewDetail.UpdateCurrentRow();
@@ -336,20 +403,48 @@ namespace DALROTIX
                 return;
             }
             Order workOrder = BuildOrder(orderKind);
-            if (!SaveOrder(workOrder))
+            if (action == enSaveFormAction.Pick)
+            {
+                using (OrderPickForm pickForm = new OrderPickForm(companyParm, (Estimate)workOrder, dsOrderLines, formOrderFeature, companyCustomer))
+                {
+                    pickForm.ShowDialog();
+                }
+                // Built again so that the lines carry their picked marks.
+                workOrder = BuildOrder(orderKind);
+            }
+            if (!SaveOrder(workOrder, loadedOrder != null))
             {
                 return;
             }
+            Order printOrder = workOrder;
+            if (action == enSaveFormAction.ConvertToInvoice)
+            {
+                printOrder = BuildOrder(enObjectType.Invoice);
+                if (!SaveOrder(printOrder, false))
+                {
+                    return;
+                }
+            }
             PrintingDialog.ClearPOToPrint();
-            PrintOrder(workOrder);
+            if (action == enSaveFormAction.ConvertToPurchaseOrder)
+            {
+                foreach (PurchaseOrder purchase in formOrderFeature.SavingasPurchase(workOrder, this).Values)
+                {
+                    PrintingDialog.AddPOToPrint(purchase);
+                }
+            }
+            if (action != enSaveFormAction.Pick)
+            {
+                PrintOrder(printOrder);
+            }
             Close();
         }
 
-        /// <summary>Adds the order to the company file; false after a warning when that fails.</summary>
-        private bool SaveOrder(Order workOrder)
+        /// <summary>Adds the order to the company file, or writes it back; false after a warning when that fails.</summary>
+        private bool SaveOrder(Order workOrder, bool modify)
         {
             string error;
-            if (!workOrder.Add(null, out error))
+            if (modify ? !workOrder.Modify(out error) : !workOrder.Add(null, out error))
             {
                 DALROTIXInfo.CurrentLogger.logError(error);
                 DALROTIXError.Warning(string.Format("Cannot save the {0}: {1}", workOrder.ObjectType(), error));
@@ -374,13 +469,14 @@ namespace DALROTIX
         }
 
         /// <summary>
-        /// The order of <paramref name="kind"/> made from the header and the lines, with the
-        /// kind's template.
+        /// The order of <paramref name="kind"/> made from the header and the lines: the opened
+        /// order when it is of that kind, else a new one with the kind's template.
         /// </summary>
         private Order BuildOrder(enObjectType kind)
         {
+            string error;
             Order.MarkIsToBePrinted = companyParm.MarkAsPrinted.Enabled;
-            Order workOrder = NewOrder(kind);
+            Order workOrder = loadedOrder != null && kind == orderKind ? loadedOrder : NewOrder(kind);
             ParmletValue template = kind == enObjectType.SalesOrder ? companyParm.SalesOrderTemplate
                 : kind == enObjectType.Estimate ? companyParm.EstimateTemplate : companyParm.InvoiceTemplate;
             if (!DALROTIXConvert.IsBlank(template.ParmValue))
@@ -412,6 +508,10 @@ namespace DALROTIX
                 }
                 OrderDetail detail = kind == enObjectType.SalesOrder ? new SalesOrderDetail(companyParm.CurrentSession)
                     : kind == enObjectType.Estimate ? (OrderDetail)new EstimateDetail(companyParm.CurrentSession) : new InvoiceDetail(companyParm.CurrentSession);
+                if (!DALROTIXConvert.IsBlank(row.TxnID))
+                {
+                    detail.SetID(row.TxnID);
+                }
                 detail.ItemRefName = row.ItemRef;
                 detail.Description = row.Description;
                 detail.Quantity = DALROTIXConvert.Double(row.Quantity);
@@ -429,6 +529,20 @@ namespace DALROTIX
                 detail.Other1 = row.Other1;
                 detail.Other2 = row.Other2;
                 formOrderFeature.SaveRows(companyParm, row, detail);
+                // The line's vendor, purchase order and picked mark go back to the fields they
+                // are read from when an order is opened.
+                if (companyParm.PurchaseEveryLine.Enabled)
+                {
+                    detail.updateLocalField(companyParm.PurchaseEveryLine.mapClassification(), row.Vendor, out error);
+                }
+                if (companyParm.PurchaseOrderNumber.Enabled)
+                {
+                    detail.updateLocalField(companyParm.PurchaseOrderNumber.mapClassification(), row.PurchaseOrder, out error);
+                }
+                if (companyParm.pickCustomField.Enabled)
+                {
+                    detail.updateLocalField(companyParm.pickCustomField.mapClassification(), row.Picked ? "1" : "", out error);
+                }
                 workOrder.AddDetail(detail, DALROTIXConvert.IsBlank(row.ItemType) ? enObjectType.Comment : Enum<enObjectType>.Parse(row.ItemType));
             }
             return workOrder;

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -273,6 +274,157 @@ namespace Tests
             }
         }
     
+        private static string Lines(Order order)
+        {
+            return string.Join("; ", order.DetailLines.Select(line => string.Join(" ", line.ItemRefName, line.Quantity, line.Rate, line.Amount)));
+        }
+
+        [Fact]
+        public void OrderSavedThenOpenedInANewWindowShowsTheSameLines()
+        {
+            using (Company company = new Company())
+            {
+                TalvoRoParm parm = company.Parm();
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.SalesOrder))
+                {
+                    Orders.Customer(form, "Petal Shop");
+                    Orders.AddLine(form, "Tulips", "40");
+                    Orders.AddLine(form, "Arranging", "3");
+                    Orders.AnswerPrinting("btnClose");
+                    Orders.Click(form, "mnuSave");
+                }
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.SalesOrder))
+                {
+                    Dialogs.Find<TextEdit>(form, "txtRefNumber").Text = "502";
+                    Orders.Click(form, "mnuOpen");
+
+                    Assert.Equal("Petal Shop", Dialogs.Find<LookUpEdit>(form, "lookupCustomer").EditValue);
+                    Assert.Equal(2, Orders.View(form).RowCount);
+                    Assert.Equal(new[] { "Tulips", "40", "0.75", "30" }, new[] { "ItemRef", "Quantity", "Rate", "Amount" }.Select(field => Orders.Cell(form, 0, field)));
+                    Assert.Equal(new[] { "Arranging", "3", "35", "105" }, new[] { "ItemRef", "Quantity", "Rate", "Amount" }.Select(field => Orders.Cell(form, 1, field)));
+
+                    // Saved again, the opened order is written back under its number.
+                    Orders.Type(Orders.Table(form), "colQuantity", 0, "50");
+                    Orders.AnswerPrinting("btnClose");
+                    Orders.Click(form, "mnuSave");
+                }
+                SalesOrder saved = new SalesOrder(company.ParmUser.CurrentSession);
+                Assert.True(saved.Find(new Filter(enFilterType.fltMatches, "502")));
+                Assert.Equal("Tulips 50 0.75 37.5; Arranging 3 35 105", Lines(saved));
+                Assert.False(new SalesOrder(company.ParmUser.CurrentSession).Find(new Filter(enFilterType.fltMatches, "503")));
+            }
+        }
+
+        [Fact]
+        public void EstimateConvertedToAnInvoiceIsInTheCompanyFileWithItsLines()
+        {
+            using (Company company = new Company())
+            {
+                TalvoRoParm parm = company.Parm();
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.Estimate))
+                {
+                    Orders.Customer(form, "Petal Shop");
+                    Orders.AddLine(form, "Tulips", "40");
+                    Orders.AddLine(form, "Arranging", "3");
+                    Orders.AnswerPrinting("btnClose");
+                    Orders.Click(form, "mnuSaveInvoice");
+                }
+
+                Session session = company.ParmUser.CurrentSession;
+                Estimate estimate = new Estimate(session);
+                Invoice invoice = new Invoice(session);
+                Assert.True(estimate.Find(new Filter(enFilterType.fltMatches, "302")));
+                Assert.True(invoice.Find(new Filter(enFilterType.fltMatches, "1004")));
+                Assert.Equal("Petal Shop", invoice.CustomerName);
+                Assert.Equal("Tulips 40 0.75 30; Arranging 3 35 105", Lines(invoice));
+                Assert.Equal(Lines(estimate), Lines(invoice));
+            }
+        }
+
+        [Fact]
+        public void EstimatePickedIntoASalesOrderTakesOnlyTheTickedLinesAndMarksThemPicked()
+        {
+            using (Company company = new Company())
+            {
+                TalvoRoParm parm = company.Parm();
+                parm.pickCustomField.Value = "Picked";
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.Estimate))
+                {
+                    Orders.Customer(form, "Petal Shop");
+                    Orders.AddLine(form, "Tulips", "40");
+                    Orders.AddLine(form, "Arranging", "3");
+                    Dialogs.Answer(pick =>
+                    {
+                        GridView view = (GridView)Dialogs.Find<GridControl>(pick, "dgDetail").MainView;
+                        view.SetRowCellValue(1, view.Columns.ColumnByFieldName("ToPick"), true);
+                        Dialogs.Answer(sheet =>
+                        {
+                            Dialogs.Find<ComboBox>(sheet, "cboAction").SelectedItem = "Direct";
+                            Dialogs.Find<Button>(sheet, "btnPrint").PerformClick();
+                        });
+                        pick.Controls.OfType<MenuStrip>().Single().Items["mnuPickOrder"].PerformClick();
+                    });
+                    Orders.Click(form, "mnuSavePick");
+                }
+
+                Session session = company.ParmUser.CurrentSession;
+                SalesOrder picked = new SalesOrder(session);
+                Assert.True(picked.Find(new Filter(enFilterType.fltMatches, "502")));
+                Assert.Equal("Petal Shop", picked.CustomerName);
+                Assert.Equal("Arranging 3 35 105", Lines(picked));
+                Estimate estimate = new Estimate(session);
+                Assert.True(estimate.Find(new Filter(enFilterType.fltMatches, "302")));
+                Assert.Equal(new[] { "", "1" }, estimate.DetailLines.Select(line => line.getField("Picked")));
+                string sheetPrinted = File.ReadAllText(Directory.GetFiles(Path.Combine(company.Folder, "Printed")).Single());
+                Assert.Contains("Arranging", sheetPrinted);
+            }
+        }
+
+        [Fact]
+        public void SalesOrderWithLinesForTwoVendorsMakesAPurchaseOrderForEachAskingWhereALineHasNone()
+        {
+            using (Company company = new Company())
+            {
+                TalvoRoParm parm = company.Parm();
+                parm.PurchaseEveryLine.Value = "Vendor";
+                parm.DefaultPrintOption.Value = "Direct";
+                parm.copiesPurchaseForm.Value = "1";
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.SalesOrder))
+                {
+                    Orders.Customer(form, "Petal Shop");
+                    Orders.Set(form, Orders.AddLine(form, "Roses:Red Rose", "100"), "colVendor", "Andes Growers");
+                    Orders.Set(form, Orders.AddLine(form, "Tulips", "40"), "colVendor", "Holland Bulbs");
+                    Orders.AddLine(form, "Roses:White Rose", "50");
+                    Dialogs.Answer(date =>
+                    {
+                        // The line without a vendor asks for one.
+                        Dialogs.Answer(lookup =>
+                        {
+                            Orders.AnswerPrinting("btnPrint");
+                            GridView vendors = (GridView)Dialogs.Find<GridControl>(lookup, "dgVendor").MainView;
+                            vendors.FocusedRowHandle = Enumerable.Range(0, vendors.RowCount).Single(row => (string)vendors.GetDataRow(row)["VendorName"] == "Andes Growers");
+                            Dialogs.Find<Button>(lookup, "btnSelect").PerformClick();
+                        });
+                        Dialogs.Find<Button>(date, "btnOK").PerformClick();
+                    });
+                    Orders.Click(form, "mnuSavePurchase");
+                }
+
+                Session session = company.ParmUser.CurrentSession;
+                PurchaseOrder andes = new PurchaseOrder(session);
+                PurchaseOrder holland = new PurchaseOrder(session);
+                Assert.True(andes.Find("7002"));
+                Assert.True(holland.Find("7003"));
+                Assert.Equal("Andes Growers", andes.VendorName);
+                Assert.Equal("Holland Bulbs", holland.VendorName);
+                // Each line is bought at the item's cost.
+                Assert.Equal("Roses:Red Rose 100 0.8 80; Roses:White Rose 50 0.75 37.5", Lines(andes));
+                Assert.Equal("Tulips 40 0.45 18", Lines(holland));
+                // The sales order and both purchase orders are printed.
+                Assert.Equal(3, Directory.GetFiles(Path.Combine(company.Folder, "Printed")).Length);
+            }
+        }
+    
         [Fact]
         public void FensanorWindowSaysClientForCustomerAndEstimateForOrder()
         {
@@ -296,5 +448,69 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void HistoryLinesComeInWithTheQuantityChosenAndTheLastPrice()
+        {
+            using (Company company = new Company())
+            {
+                TalvoRoParm parm = company.Parm();
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.Sale))
+                {
+                    Orders.Customer(form, "Bloom Florists");
+                    Dialogs.Answer(history =>
+                    {
+                        GridView view = (GridView)Dialogs.Find<GridControl>(history, "dgProduct").MainView;
+                        int tulips = Enumerable.Range(0, view.RowCount).Single(row => (string)view.GetDataRow(row)["ItemID"] == "Tulips");
+                        view.SetRowCellValue(tulips, view.Columns.ColumnByFieldName("QuantityToOrder"), 30.0);
+                        Dialogs.Find<SimpleButton>(history, "btnSelectAll").PerformClick();
+                    });
+                    Orders.Click(form, "mnuHistory");
+
+                    Assert.Equal(1, Orders.View(form).RowCount);
+                    // Bloom Florists last bought tulips at 0.81 (invoice 1001).
+                    Assert.Equal(new[] { "Tulips", "30", "0.81", "24.3" }, new[] { "ItemRef", "Quantity", "Rate", "Amount" }.Select(field => Orders.Cell(form, 0, field)));
+                }
+            }
+        }
+
+        [Fact]
+        public void ReprintOrdersPrintsTheOrdersOfADateRangeForOneCustomer()
+        {
+            using (Company company = new Company())
+            {
+                TalvoRoParm parm = company.Parm();
+                string error;
+                Invoice later = new Invoice(parm.CurrentSession);
+                later.CustomerName = "Bloom Florists:Wedding Expo";
+                later.TxnDate = new DateTime(2026, 12, 5);
+                Assert.True(later.Add(null, out error));
+                DALROTIXReportExpress report = new DALROTIXReportExpress(parm.Prefix, TalvoRoParm.DefaultFormName, parm, new rptOrder());
+                using (ReprintOrder reprint = new ReprintOrder(parm, new DALROTIXDatasetCustomer(parm, null), report))
+                {
+                    reprint.Show();
+                    Dialogs.Answer(lookup =>
+                    {
+                        GridView view = (GridView)Dialogs.Find<GridControl>(lookup, "dgCustomer").MainView;
+                        view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(row => (string)view.GetDataRow(row)["CustomerName"] == "Bloom Florists:Wedding Expo");
+                        Dialogs.Find<SimpleButton>(lookup, "btnSelect").PerformClick();
+                    });
+                    Dialogs.Find<SimpleButton>(reprint, "btnSelectedCustomer").PerformClick();
+                    Dialogs.Find<DateEdit>(reprint, "dateBegin").DateTime = new DateTime(2026, 11, 1);
+                    Dialogs.Find<DateEdit>(reprint, "dateEnd").DateTime = new DateTime(2026, 11, 30);
+                    Dialogs.Find<SimpleButton>(reprint, "btnLoadOrder").PerformClick();
+                    Dialogs.Answer(print =>
+                    {
+                        Dialogs.Find<ComboBox>(print, "cboAction").SelectedItem = "Direct";
+                        Dialogs.Find<Button>(print, "btnPrint").PerformClick();
+                    });
+                    Dialogs.Find<SimpleButton>(reprint, "btnProcessAll").PerformClick();
+                }
+
+                string printed = File.ReadAllText(Directory.GetFiles(Path.Combine(company.Folder, "Printed")).Single());
+                Assert.Contains("Invoice 1002", printed);
+                Assert.DoesNotContain(later.FullName, printed);
+                Assert.DoesNotContain("1003", printed);
+            }
+        }
     }
 }
