@@ -294,7 +294,7 @@ namespace DALROTIX
             itemData = inItemData;
             dsProduct = inLocate.History(inCustomer, DateFilter);
             dgProduct.DataSource = dsProduct.ProdData;
-            colCost.Visible = inLocate.FindCost;
+            colCost.VisibleIndex = inLocate.FindCost ? colLastPrice.VisibleIndex + 1 : -1;
             btnSelect.Enabled = dsProduct.ProdData.Rows.Count > 0;
         }
 

@@ -69,6 +69,7 @@ namespace DALROTIX
                     dsVendorInv = inDataset;
                 }
                 dgVendor.DataSource = dsVendorInv.VendorData;
+                bindingSourceVendor.DataSource = dsVendorInv;
                 // isSetup stays false if anything above throws.
                 isSetup = true;
                 // btnSelect starts disabled and is enabled only when rows exist; nothing here
@@ -227,10 +228,10 @@ namespace DALROTIX
 			this.lookupVendor.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("CustomerName", "Customer Name", 72, DevExpress.Utils.FormatType.None, "", true, DevExpress.Utils.HorzAlignment.Near)});
 			this.lookupVendor.Properties.DataSource = this.bindingSourceVendor;
-			this.lookupVendor.Properties.DisplayMember = "CustomerName";
+			this.lookupVendor.Properties.DisplayMember = "VendorName";
 			this.lookupVendor.Properties.NullText = "";
 			this.lookupVendor.Properties.SearchMode = DevExpress.XtraEditors.Controls.SearchMode.AutoFilter;
-			this.lookupVendor.Properties.ValueMember = "CustomerName";
+			this.lookupVendor.Properties.ValueMember = "VendorName";
 			this.lookupVendor.Size = new System.Drawing.Size(257, 22);
 			this.lookupVendor.TabIndex = 0;
 			this.lookupVendor.EditValueChanged += new System.EventHandler(this.lookUpEdit1_EditValueChanged);
@@ -248,7 +249,7 @@ namespace DALROTIX
 			// btnSelect
 			// 
 			this.btnSelect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left))); 
-			this.btnSelect.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btnSelect.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnSelect.Enabled = false;
 			this.btnSelect.Location = new System.Drawing.Point(40, 232);
 			this.btnSelect.Name = "btnSelect";
