@@ -91,9 +91,9 @@ namespace DALROTIX
 
                 string connectionString = string.Format("Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:Database Password={1};", database, XPOTalvoRo.ttt);
 
-                // With AutoCreateOption.None a missing database or table is not created, so the
-                // failure surfaces later as an exception.
-                XpoDefault.DataLayer = XpoDefault.GetDataLayer(connectionString, DevExpress.Xpo.DB.AutoCreateOption.None);
+                // A missing database or table is created, as XPOQtyBreak.dbSetup does, so the
+                // table also works for a company that never set up quantity breaks.
+                XpoDefault.DataLayer = XpoDefault.GetDataLayer(connectionString, DevExpress.Xpo.DB.AutoCreateOption.DatabaseAndSchema);
 
                 flag = true;
             }

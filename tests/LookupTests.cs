@@ -36,8 +36,6 @@ namespace Tests
                 TalvoRoParm parm = company.Parm();
                 Session session = parm.CurrentSession;
                 typeof(XPOCustomerSpecialPricing).GetField("_DataAvailable", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-                // The special prices' setup does not create the database; the quantity breaks' does.
-                XPOQtyBreak.dbSetup(parm);
                 DALROTIXDatasetItem items = new DALROTIXDatasetItem(parm, null, new Inventory(session), new NonInventory(session));
                 DALROTIXDatasetCustomer customers = new DALROTIXDatasetCustomer(parm, null);
                 using (CustomerSpecialPricingEdit form = new CustomerSpecialPricingEdit(parm, items, customers))

@@ -35,7 +35,6 @@ namespace Tests
             using (Company company = new Company())
             {
                 TalvoRoParm parm = company.Parm();
-                XPOQtyBreak.dbSetup(parm);
                 XPOCustomerSpecialPricing.dbSetup(parm);
                 new XPOCustomerSpecialPricing { CustomerName = "Bloom Shop", AssyID = "Roses", Price = 1.25 }.Save();
                 bool isUpdated;
