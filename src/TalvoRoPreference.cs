@@ -1515,7 +1515,7 @@ private void OrderPreference_Load (object sender, System.EventArgs e) {
 
 		// Per lb custom field
 
-		if (strCustomDef.Length > 0) { comboBuzzPerLb.Items.Add (CCRQParmCommon.CustomFieldList 
+		if (strCustomDef.Length > 0) { comboBuzzPerLb.Items.AddRange (CCRQParmCommon.CustomFieldList 
             (strCustomDef, localParm.WelriZaPerLb, CCRQParmCommon.NumberOfItemFields)); }
 		// This value is overwritten at once by ItemOption[1], so the row shows the company-level
 		// value.
