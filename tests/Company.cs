@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using DALROTIX;
 using DALROTIX.Quick;
 using Xunit;
@@ -29,6 +30,11 @@ namespace Tests
             DALROTIXInfo.CurrentInfo = new DALROTIXInfo("TalvoRo.CHM");
             DALROTIXInfo.CurrentLogger = new DALROTIXLogger();
             ParmUser = new CCRQParmUser(new Session(companyFile));
+            // A new company: the TalvoRo database of an earlier one is not set up for it.
+            foreach (Type table in new[] { typeof(XPOQtyBreak), typeof(XPOCustomerSpecialPricing) })
+            {
+                table.GetField("_DataAvailable", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            }
         }
 
         /// <summary>The company's parameters, as setupCompany builds them.</summary>

@@ -13,7 +13,6 @@ namespace Tests
             using (Company company = new Company())
             {
                 TalvoRoParm parm = company.Parm();
-                typeof(XPOQtyBreak).GetField("_DataAvailable", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
                 Assert.Empty(XPOQtyBreak.GetQtyBreak("Roses"));
 
                 XPOQtyBreak.dbSetup(parm);
