@@ -29,8 +29,7 @@ namespace DALROTIX
 		/// </summary>
 		protected override void InternalSetup()
 		{
-           tabDetailWorking = workingOrderForm.tabDetail;
-            gridViewDetailWorking = workingOrderForm.gridviewDetail;
+           base.InternalSetup();
 			UsePriceLevels = false;
 		}
 

@@ -512,5 +512,21 @@ namespace Tests
                 Assert.DoesNotContain("1003", printed);
             }
         }
+
+        [Fact]
+        public void ReprintOrdersOpensWithTheBravedexVariantOn()
+        {
+            using (Company company = new Company())
+            {
+                TalvoRoParm parm = company.Parm();
+                parm.BravedexGlass.Enabled = true;
+                DALROTIXReportExpress report = new DALROTIXReportExpress(parm.Prefix, TalvoRoParm.DefaultFormName, parm, new rptOrder());
+                using (ReprintOrder reprint = new ReprintOrder(parm, new DALROTIXDatasetCustomer(parm, null), report))
+                {
+                    reprint.Show();
+                    Assert.True(reprint.Visible);
+                }
+            }
+        }
     }
 }
