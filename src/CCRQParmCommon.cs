@@ -192,23 +192,36 @@ namespace DALROTIX
         /// <summary>The customer custom-field slots 1 to 7.</summary>
         public SortedList<int, ParmletScreenCustom> CustomerOption
         {
-            get { return customerOption ?? (customerOption = Options("CustomerOption", NumberOfCustomerFields, enQParmUserType.OrderCustomerCustomField)); }
+            get { return customerOption ?? (customerOption = Options("CustomerOption", NumberOfCustomerFields, enQParmUserType.OrderCustomerCustomField, "Customer")); }
         }
 
         /// <summary>The item custom-field slots 1 to NumberOfItemFields.</summary>
         public SortedList<int, ParmletScreenCustom> ItemOption
         {
-            get { return itemOption ?? (itemOption = Options("ItemOption", NumberOfItemFields, enQParmUserType.ItemCustomField)); }
+            get { return itemOption ?? (itemOption = Options("ItemOption", NumberOfItemFields, enQParmUserType.ItemCustomField, "Item")); }
         }
 
-        private SortedList<int, ParmletScreenCustom> Options(string key, int count, enQParmUserType kind)
+        /// <summary>
+        /// The slots of a custom-field list: slot n maps the company file's n-th custom field of
+        /// <paramref name="listType"/> and is on; a slot past the company's fields is off.
+        /// </summary>
+        private SortedList<int, ParmletScreenCustom> Options(string key, int count, enQParmUserType kind, string listType)
         {
             SortedList<int, ParmletScreenCustom> options = new SortedList<int, ParmletScreenCustom>();
+            string[] fields = QuickField.ListNames(CurrentSession, listType);
             for (int number = 1; number <= count; number++)
             {
                 ParmletScreenCustom option = new ParmletScreenCustom(key + number, this, applicationNode);
                 option.OptionNumber = number;
                 option.OptionType = kind;
+                if (number <= fields.Length)
+                {
+                    option.Value = fields[number - 1];
+                }
+                else
+                {
+                    option.Enabled = false;
+                }
                 holdParmlets.Add(option);
                 options.Add(number, option);
             }

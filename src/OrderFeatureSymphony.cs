@@ -174,7 +174,7 @@ namespace DALROTIX
 		/// </summary>
 		protected internal override void OtherCellValuesChanged(GridView localView, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
 		{
-			// HB, QB and Units/Box all feed Bunches; Bunches and STBU feed Stems and Quantity.
+			// HB, QB and Units/Box all feed Bunches; Bunches, STBU and BNST feed Stems and Quantity.
 			if (e.Column.Name == ColNameHB)
 			{
 				calcBunches(localView, e);
@@ -191,7 +191,7 @@ namespace DALROTIX
 			{
 				calcStems(localView, e);
 			}
-			else if (e.Column.Name == ColNameSTBU)
+			else if (e.Column.Name == ColNameSTBU || e.Column.Name == ColNameBNST)
 			{
 				calcStems(localView, e);
 			}

@@ -71,6 +71,12 @@ namespace DALROTIX
             }
         }
 
+        /// <summary>A chosen item marks its line per-pound as an opened line is marked.</summary>
+        protected internal override void NewItemUpdate(GridView localView, CellValueChangedEventArgs e, Item workItem)
+        {
+            ExtendDetailRow(workItem, null, (OrderLines.DetailDataRow)localView.GetDataRow(e.RowHandle));
+        }
+
         protected override void InternalSetup()
         {
             // These flags are set before the base setup runs, so they are already in place during

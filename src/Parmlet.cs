@@ -45,7 +45,7 @@ namespace DALROTIX
     }
 
     /// <summary>
-    /// A text setting; writing its Value turns it on, and turning it off keeps the text.
+    /// A text setting; writing a Value turns it on (off when blank), and turning it off keeps the text.
     /// </summary>
     public class ParmletValue : Parmlet
     {
@@ -66,7 +66,7 @@ namespace DALROTIX
             set
             {
                 parmValue = value;
-                Enabled = true;
+                Enabled = !string.IsNullOrEmpty(value);
             }
         }
 

@@ -492,6 +492,10 @@ namespace DALROTIX
             workOrder.AllowAddDataExt = true;
             workOrder.CustomerName = companyCustomer.FullName;
             workOrder.TxnDate = DefaultInvoiceDate;
+            if (workOrder.ShipDate == DateTime.MinValue)
+            {
+                workOrder.ShipDate = DefaultInvoiceDate;
+            }
             workOrder.PONumber = txtPONumber.Text;
             workOrder.SalesRep = Convert.ToString(comboSalesRep.EditValue);
             workOrder.ShipMethod = Convert.ToString(comboShipMethod.EditValue);

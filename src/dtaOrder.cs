@@ -7,7 +7,7 @@ namespace DALROTIX
 {
     /// <summary>
     /// The base of the typed rows: each property reads and writes the column of its own name, and a
-    /// blank (DBNull) field reads as the type's default.
+    /// blank (DBNull) field reads as the type's default ("" for text).
     /// </summary>
     public abstract class DALROTIXDataRow : DataRow
     {
@@ -19,7 +19,7 @@ namespace DALROTIX
         protected T Get<T>([CallerMemberName] string column = null)
         {
             object value = this[column];
-            return value == DBNull.Value ? default(T) : (T)value;
+            return value != DBNull.Value ? (T)value : typeof(T) == typeof(string) ? (T)(object)"" : default(T);
         }
 
         protected void Set(object value, [CallerMemberName] string column = null)

@@ -167,20 +167,30 @@ namespace Tests
                 TalvoRoParm parm = company.Parm();
                 parm.BravedexGlass.Enabled = true;
                 parm.BravedexSqFt.Value = "Weight";
+                parm.BravedexDiscount.Value = "Special Label";
                 using (TalvoRoForm form = Orders.Open(parm, enObjectType.Sale))
                 {
                     Orders.Customer(form, "Bloom Florists");
+                    DataGridView table = Orders.Table(form);
                     int row = Orders.AddLine(form, "Glass Vase", "1");
                     Assert.Equal("0.60", Orders.Cell(form, row, "Option002"));
                     Assert.Equal("6", Orders.Cell(form, row, "Option003"));
 
-                    Orders.Set(form, row, "colOption001", "10");
+                    // Pieces and discount are typed into the columns of the company's first item fields.
+                    Orders.Type(table, "colOption001", row, "10");
                     Assert.Equal("6", Orders.Cell(form, row, "Quantity"));
                     Assert.Equal("36", Orders.Cell(form, row, "Option004"));
-                    Orders.Set(form, row, "colOption005", "0.25");
-                    Assert.Equal("4.5", Orders.Cell(form, row, "Rate"));
-                    Assert.Equal("27", Orders.Cell(form, row, "Amount"));
+                    int discounted = Orders.AddLine(form, "Glass Vase", "1");
+                    Orders.Type(table, "colOption005", discounted, "0.25");
+                    Assert.Equal("4.5", Orders.Cell(form, discounted, "Rate"));
+                    Assert.Equal("4.5", Orders.Cell(form, discounted, "Amount"));
+                    Orders.AnswerPrinting("btnClose");
+                    Orders.Click(form, "mnuSave");
                 }
+                Invoice saved = new Invoice(company.ParmUser.CurrentSession);
+                Assert.True(saved.Find(new Filter(enFilterType.fltMatches, "1004")));
+                // A blank discount is saved as none.
+                Assert.Equal(new[] { "0", "0.25" }, saved.DetailLines.Select(line => line.getField("Special Label")));
             }
         }
 
@@ -209,6 +219,8 @@ namespace Tests
                     // Bloom Florists' price level takes 10% off the list price of 1.50.
                     Assert.Equal("1.35", Orders.Cell(form, row, "Rate"));
                     Assert.Equal("40.5", Orders.Cell(form, row, "Amount"));
+                    Orders.Type(table, "colBNST", row, "ST");
+                    Assert.Equal("750", Orders.Cell(form, row, "Quantity"));
                 }
             }
         }
@@ -220,6 +232,7 @@ namespace Tests
             {
                 TalvoRoParm parm = company.Parm();
                 parm.WelriZa.Enabled = true;
+                parm.WelriZaPerLb.Value = "Color";
                 XPOQtyBreak.dbSetup(parm);
                 new XPOQtyBreak { AssyID = "Roses:Red Rose", Quantity = 100, Price = 1.00 }.Save();
                 new XPOQtyBreak { AssyID = "Tulips", Quantity = 100, Price = 0.60 }.Save();
@@ -230,8 +243,6 @@ namespace Tests
                     int roses = Orders.AddLine(form, "Roses:Red Rose", "60");
                     int tulips = Orders.AddLine(form, "Tulips", "50");
                     int vase = Orders.AddLine(form, "Glass Vase", "5");
-                    Orders.Set(form, roses, "colPerLb", true);
-                    Orders.Set(form, tulips, "colPerLb", true);
                     DataGridView table = Orders.Table(form);
                     table.CurrentCell = table[0, roses];
 

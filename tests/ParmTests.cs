@@ -1,3 +1,4 @@
+using System.Linq;
 using DALROTIX;
 using DALROTIX.Quick;
 using Xunit;
@@ -19,8 +20,10 @@ namespace Tests
                 first.freightItem.Value = "Freight";
                 first.freightItem.Enabled = false;
                 first.GalbeVio.Enabled = true;
-                first.CustomerOption[3].Value = "Route";
                 first.CustomerOption[3].CheckBoxStatus = true;
+                // A blank field turns its slot off, as Preferences writes a blank per-lb field.
+                first.ItemOption[1].Value = "";
+                Assert.False(first.ItemOption[1].Enabled);
                 first.Save();
 
                 TalvoRoParm second = company.Parm();
@@ -31,7 +34,9 @@ namespace Tests
                 Assert.False(second.freightItem.Enabled);
                 Assert.True(second.GalbeVio.Enabled);
                 Assert.False(second.FENSANORSolutions.Enabled);
-                Assert.Equal("Route", second.CustomerOption[3].ParmValue);
+                // Slot n is the company file's n-th custom field of its list; past them a slot is off.
+                Assert.Equal(new[] { "Route", "Delivery Day" }, second.CustomerOption.Values.Where(slot => slot.Enabled).Select(slot => slot.ParmValue));
+                Assert.Equal("HB", second.ItemOption[1].ParmValue);
                 Assert.True(second.CustomerOption[3].CheckBoxStatus);
                 Assert.Equal("2", second.LookupHorizon.ParmValue);
             }

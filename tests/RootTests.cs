@@ -167,17 +167,27 @@ namespace Tests
             using (Company company = new Company())
             {
                 TalvoRoParm parm = company.Parm();
-                parm.ItemOption[1].Value = "HB";
-                parm.ItemOption[2].Value = "QB";
+                parm.GalbeVio.Enabled = true;
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.SalesOrder))
+                {
+                    Orders.Customer(form, "Petal Shop");
+                    Dialogs.Find<DevExpress.XtraEditors.DateEdit>(form, "dateOrder").DateTime = new DateTime(2026, 11, 5);
+                    int line = Orders.AddLine(form, "Tulips");
+                    Orders.Type(Orders.Table(form), "colHB", line, "4");
+                    Orders.AnswerPrinting("btnClose");
+                    Orders.Click(form, "mnuSave");
+                }
                 using (ReportSymphony report = new ReportSymphony(null, parm))
                 {
                     report.Show();
                     Assert.Empty(report.LoadOrders(new DateTime(2026, 11, 7), new DateTime(2026, 12, 31)).OrderItem.Rows);
-                    DataRowCollection rows = report.LoadOrders(new DateTime(2026, 11, 1), new DateTime(2026, 11, 6)).OrderItem.Rows;
-                    DataRow roses = rows.Cast<DataRow>().Single(row => (string)row["ItemRef"] == "Roses:Red Rose");
+                    DataRow[] rows = report.LoadOrders(new DateTime(2026, 11, 1), new DateTime(2026, 11, 6)).OrderItem.Rows.Cast<DataRow>().ToArray();
+                    DataRow roses = rows.Single(row => (string)row["ItemRef"] == "Roses:Red Rose");
                     Assert.Equal("501", roses["RefNumber"]);
                     Assert.Equal(3.0, roses["HB"]);
                     Assert.Equal(2.0, roses["QB"]);
+                    // The order saved from the window ships on its order date.
+                    Assert.Equal(4.0, rows.Single(row => (string)row["RefNumber"] == "502")["HB"]);
 
                     Dialogs.Find<DevExpress.XtraEditors.DateEdit>(report, "dateFrom").DateTime = new DateTime(2026, 11, 1);
                     Dialogs.Find<DevExpress.XtraEditors.DateEdit>(report, "dateTo").DateTime = new DateTime(2026, 11, 6);

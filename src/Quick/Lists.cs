@@ -333,7 +333,13 @@ namespace DALROTIX.Quick
         /// <summary>The names of the custom fields defined for items.</summary>
         public static string[] ListItemNames(Session inSession)
         {
-            return inSession.File.Query("CustomFieldDefinition", found => BaseFileObject.Attr(found, "ListType") == "Item")
+            return ListNames(inSession, "Item");
+        }
+
+        /// <summary>The names of the custom fields defined for <paramref name="listType"/> (Item, Customer), in the company file's order.</summary>
+        public static string[] ListNames(Session inSession, string listType)
+        {
+            return inSession.File.Query("CustomFieldDefinition", found => BaseFileObject.Attr(found, "ListType") == listType)
                 .Select(found => BaseFileObject.Attr(found, "FullName")).ToArray();
         }
     }
