@@ -74,6 +74,10 @@ namespace DALROTIX
         /// <summary>Puts the stored size and place back on the window.</summary>
         internal virtual void Restore()
         {
+            if (userParm == null)
+            {
+                return;
+            }
             XmlElement node = userParm.Node(name);
             if (owner != null && node.HasAttribute("Bounds"))
             {
@@ -85,6 +89,10 @@ namespace DALROTIX
         /// <summary>Keeps the window's size and place.</summary>
         internal virtual void Store()
         {
+            if (userParm == null)
+            {
+                return;
+            }
             if (owner != null && owner.WindowState == FormWindowState.Normal)
             {
                 userParm.Node(name).SetAttribute("Bounds", new RectangleConverter().ConvertToInvariantString(owner.Bounds));

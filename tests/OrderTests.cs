@@ -514,6 +514,20 @@ namespace Tests
         }
 
         [Fact]
+        public void UnknownItemTypedIntoALineIsRefused()
+        {
+            using (Company company = new Company())
+            using (TalvoRoForm form = Orders.Open(company.Parm(), enObjectType.SalesOrder))
+            {
+                DataGridView table = Orders.Table(form);
+                Orders.AddLine(form, "Daisies");
+                Assert.True(table.IsCurrentCellInEditMode);
+                Assert.Equal(0, Orders.View(form).RowCount);
+                table.CancelEdit();
+            }
+        }
+
+        [Fact]
         public void ReprintOrdersOpensWithTheBravedexVariantOn()
         {
             using (Company company = new Company())

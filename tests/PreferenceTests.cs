@@ -1,8 +1,12 @@
+using System;
+using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DALROTIX;
 using DALROTIX.Quick;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
 using Xunit;
 
@@ -58,6 +62,12 @@ namespace Tests
                     Row(dialog, "edrowPickCustom").Properties.Value = "Picked";
                     Row(dialog, "edrowFreightItem").Properties.Value = "Freight";
                     Row(dialog, "edrowAccountReceivable").Properties.Value = "Accounts Receivable:Events";
+                    // Horizon is folded under Include Cost History, opened with a click on its caption.
+                    VGridControl grid = Dialogs.Find<VGridControl>(dialog, "vgPreferences");
+                    Label includeCost = grid.Controls.OfType<Label>().Single(label => label.Text.EndsWith("Include Cost History"));
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(includeCost, new object[] { EventArgs.Empty });
+                    Label horizon = grid.Controls.OfType<Label>().Single(label => label.Text == "Horizon (in years) for Lookup");
+                    ((NumericUpDown)grid.GetChildAtPoint(new Point(grid.RowHeaderWidth + 5, horizon.Top))).Value = 5;
                     dialog.AcceptButton.PerformClick();
                 });
                 using (TalvoRoPreference preference = new TalvoRoPreference(parm, Items(parm)))
@@ -75,6 +85,7 @@ namespace Tests
                 Assert.Equal("Accounts Receivable:Events", next.AccountReceivable.ParmValue);
                 Assert.Equal("orders@bloom.example", next.EmailFromAddress.ParmValue);
                 Assert.Equal("HB", next.WelriZaPerLb.ParmValue);
+                Assert.Equal("5", next.LookupHorizon.ParmValue);
             }
         }
 

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DALROTIX;
@@ -87,6 +88,29 @@ namespace Tests
         }
 
         [Fact]
+        public void WithNoCompanyFileTheMainWindowSaysSoOnceAndClosesCleanly()
+        {
+            using (Company company = new Company())
+            {
+                File.Delete(Environment.GetEnvironmentVariable("TALVORO_COMPANY_FILE"));
+                string message = null;
+                List<Exception> errors = new List<Exception>();
+                ThreadExceptionEventHandler unexpected = (sender, e) => errors.Add(e.Exception);
+                Application.ThreadException += unexpected;
+                Dialogs.Answer(dialog => { message = dialog.Controls.OfType<TextBox>().Single().Text; dialog.Close(); });
+                using (TalvoRoRoot root = new TalvoRoRoot(new string[0]))
+                {
+                    root.Show();
+                    Application.DoEvents();
+                    root.Close();
+                }
+                Application.ThreadException -= unexpected;
+                Assert.StartsWith("The accounting program did not allow access to the company file", message);
+                Assert.Empty(errors);
+            }
+        }
+
+        [Fact]
         public void MenuActivateShowsTheTablesAndReportsThatTheSwitchesTurnOn()
         {
             using (Company company = new Company())
@@ -149,8 +173,10 @@ namespace Tests
                 TalvoRoParm parm = company.Parm();
                 using (TalvoRoRoot root = BehindTheLicence(parm))
                 {
-                    XElement customer = new XElement("Customer", new XAttribute("Name", "Lily Lane"), new XAttribute("FullName", "Lily Lane"));
-                    parm.CurrentSession.File.Add(customer);
+                    // Written by the accounting host, outside the program.
+                    XDocument outside = XDocument.Load(parm.CurrentSession.File.Path);
+                    outside.Root.Add(new XElement("Customer", new XAttribute("ID", "900"), new XAttribute("Name", "Lily Lane"), new XAttribute("FullName", "Lily Lane")));
+                    outside.Save(parm.CurrentSession.File.Path);
                     DALROTIXDatasetCustomer customers = (DALROTIXDatasetCustomer)typeof(TalvoRoRoot).GetField("companyCustomerData", Private).GetValue(root);
                     Assert.DoesNotContain("Lily Lane", customers.NameList);
 

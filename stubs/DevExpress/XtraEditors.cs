@@ -259,8 +259,14 @@ namespace DevExpress.XtraEditors
         public LabelAutoSizeMode AutoSizeMode { get; set; }
     }
 
+    /// <summary>A Button whose caption still shows at 19 pixels high (Mono's button leaves it out there).</summary>
     public class SimpleButton : Button
     {
+        public SimpleButton()
+        {
+            Padding = new Padding(0, -2, 0, -2);
+        }
+
         public SuperToolTip SuperTip { get; set; }
         public string ToolTip { get; set; }
     }
@@ -417,7 +423,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A panel of radio buttons, one per item; EditValue is the checked item's value.</summary>
+    /// <summary>A panel of radio buttons, one per item, in a row or stacked when the panel is taller than one line; EditValue is the checked item's value.</summary>
     public class RadioGroup : Panel
     {
         private object editValue;
@@ -443,11 +449,13 @@ namespace DevExpress.XtraEditors
         private void Fill()
         {
             Controls.Clear();
-            int width = Math.Max(1, ClientSize.Width / Math.Max(1, Properties.Items.Count));
+            int count = Math.Max(1, Properties.Items.Count);
+            bool stacked = ClientSize.Height >= 2 * new RadioButton().Height;
+            int width = stacked ? ClientSize.Width : Math.Max(1, ClientSize.Width / count);
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 RadioGroupItem item = Properties.Items[i];
-                RadioButton button = new RadioButton { Text = item.Description, Tag = item, Left = i * width, Width = width };
+                RadioButton button = new RadioButton { Text = item.Description, Tag = item, Left = stacked ? 0 : i * width, Top = stacked ? i * ClientSize.Height / count : 0, Width = width };
                 button.Checked = Equals(item.Value, editValue);
                 button.CheckedChanged += delegate { if (button.Checked) editValue = item.Value; };
                 Controls.Add(button);

@@ -148,7 +148,8 @@ namespace DevExpress.XtraGrid
 
     /// <summary>
     /// A text cell edited with a combo box that offers the column editor's choices (combo items or
-    /// lookup rows), showing each value by its display text.
+    /// lookup rows), showing each value by its display text. A lookup refuses text that is in none
+    /// of its rows: the cell stays in edit.
     /// </summary>
     internal class ChoiceCell : DataGridViewTextBoxCell
     {
@@ -184,6 +185,7 @@ namespace DevExpress.XtraGrid
             {
                 if (choice.Value == Convert.ToString(formattedValue)) return choice.Key;
             }
+            if (Item is RepositoryItemLookUpEditBase && Convert.ToString(formattedValue).Length > 0) throw new FormatException(formattedValue + " is not in the list");
             return formattedValue;
         }
     }

@@ -117,7 +117,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
 namespace DevExpress.XtraVerticalGrid
 {
-    /// <summary>Lays its rows out again when they change; clicking a category's caption folds it.</summary>
+    /// <summary>Lays its rows out again when they change; clicking the caption of a category or of a row with child rows folds it.</summary>
     public class VGridControl : Panel, ISupportInitialize
     {
         private const int LineHeight = 22;
@@ -149,12 +149,15 @@ namespace DevExpress.XtraVerticalGrid
         {
             Label label = new Label { Text = row.RowCaption, AutoEllipsis = true };
             label.SetBounds(depth * 12, y + 3, RowHeaderWidth - depth * 12, LineHeight - 3);
-            if (row is CategoryRow)
+            if (row is CategoryRow || row.ChildRows.Count > 0)
             {
                 label.Text = (row.Expanded ? "- " : "+ ") + row.RowCaption;
+                label.Click += delegate { row.Expanded = !row.Expanded; Rebuild(); };
+            }
+            if (row is CategoryRow)
+            {
                 label.Font = new Font(Font, FontStyle.Bold);
                 label.Width = ClientSize.Width - depth * 12;
-                label.Click += delegate { row.Expanded = !row.Expanded; Rebuild(); };
             }
             Controls.Add(label);
             RowProperties[] cells = row.Cells.ToArray();

@@ -3,7 +3,8 @@
 // Each list record or transaction is a child element of the company element, named by its kind
 // (Customer, Vendor, ItemInventory, PriceLevel, Invoice, SalesOrder, ...); its fields are
 // attributes, its custom-field values <Custom Name="..."> children and a transaction's lines
-// <Line> children. Every change is saved to the file at once.
+// <Line> children. Every change is saved to the file at once; the file is read again when it has
+// changed on disk since it was last read or written.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,13 +16,30 @@ namespace QuickBooks
 {
     public class CompanyFile
     {
-        private readonly XDocument document;
+        private XDocument document;
+        private DateTime readTime;
         private long lastID;
 
         private CompanyFile(string path)
         {
             Path = path;
-            document = XDocument.Load(path);
+            Read();
+        }
+
+        /// <summary>The company as last read or written; read again when the file has changed on disk since.</summary>
+        private XDocument Document
+        {
+            get
+            {
+                if (File.GetLastWriteTimeUtc(Path) != readTime) Read();
+                return document;
+            }
+        }
+
+        private void Read()
+        {
+            document = XDocument.Load(Path);
+            readTime = File.GetLastWriteTimeUtc(Path);
             foreach (XElement element in document.Root.Descendants())
             {
                 long id;
@@ -46,18 +64,18 @@ namespace QuickBooks
         /// <summary>The company element: its attributes are the company's own data.</summary>
         public XElement Root
         {
-            get { return document.Root; }
+            get { return Document.Root; }
         }
 
         public string CompanyName
         {
-            get { return (string)document.Root.Attribute("Name"); }
+            get { return (string)Document.Root.Attribute("Name"); }
         }
 
         /// <summary>Copies of the records of <paramref name="kind"/> that meet <paramref name="predicate"/> (all when null).</summary>
         public List<XElement> Query(string kind, Func<XElement, bool> predicate)
         {
-            return document.Root.Elements(kind)
+            return Document.Root.Elements(kind)
                 .Where(record => predicate == null || predicate(record))
                 .Select(record => new XElement(record))
                 .ToList();
@@ -69,12 +87,13 @@ namespace QuickBooks
         /// </summary>
         public string Add(XElement record)
         {
+            XElement company = Document.Root;
             record.SetAttributeValue("ID", NewID());
             foreach (XElement line in record.Descendants("Line"))
             {
                 line.SetAttributeValue("ID", NewID());
             }
-            document.Root.Add(new XElement(record));
+            company.Add(new XElement(record));
             Save();
             return (string)record.Attribute("ID");
         }
@@ -107,7 +126,7 @@ namespace QuickBooks
         public string NextRefNumber(string kind)
         {
             long highest = 0;
-            foreach (XElement record in document.Root.Elements(kind))
+            foreach (XElement record in Document.Root.Elements(kind))
             {
                 long number;
                 if (long.TryParse((string)record.Attribute("RefNumber"), out number) && number > highest) highest = number;
@@ -117,7 +136,7 @@ namespace QuickBooks
 
         private XElement Stored(string kind, string id)
         {
-            return document.Root.Elements(kind).FirstOrDefault(r => (string)r.Attribute("ID") == id);
+            return Document.Root.Elements(kind).FirstOrDefault(r => (string)r.Attribute("ID") == id);
         }
 
         private string NewID()
@@ -128,6 +147,7 @@ namespace QuickBooks
         private void Save()
         {
             document.Save(Path);
+            readTime = File.GetLastWriteTimeUtc(Path);
         }
     }
 }
