@@ -210,6 +210,7 @@ namespace DALROTIX
             activityTimer.Interval = 60000;
             activityTimer.Tick += delegate { StoreParmlets(); };
             FormClosed += delegate { activityTimer.Stop(); };
+            Load += delegate { DialogResult = DialogResult.None; };
         }
 
         protected bool EnableActivity

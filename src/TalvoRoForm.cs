@@ -330,6 +330,8 @@ namespace DALROTIX
         {
             if (companyCustomer != null)
             {
+                // The lines it adds get the header's tax code, as typed lines do.
+                dsOrderLines.DetailData.Columns["SalesTaxCode"].DefaultValue = Convert.ToString(comboSalesTaxCode.EditValue);
                 lineIndex = formOrderFeature.HistoryProcess(lineIndex, null, companyItemData, companyCustomer, dsOrderLines);
                 ShowTotals();
             }
@@ -420,6 +422,10 @@ namespace DALROTIX
             if (action == enSaveFormAction.ConvertToInvoice)
             {
                 printOrder = BuildOrder(enObjectType.Invoice);
+                if (orderKind == enObjectType.SalesOrder)
+                {
+                    printOrder.LinkSalesOrder((SalesOrder)workOrder);
+                }
                 if (!SaveOrder(printOrder, false))
                 {
                     return;
@@ -432,6 +438,8 @@ namespace DALROTIX
                 {
                     PrintingDialog.AddPOToPrint(purchase);
                 }
+                // Again, with the vendors chosen for its lines.
+                SaveOrder(workOrder, true);
             }
             if (action != enSaveFormAction.Pick)
             {
@@ -499,6 +507,8 @@ namespace DALROTIX
             workOrder.CustomerSalesTaxCode = Convert.ToString(comboSalesTaxCode.EditValue);
             workOrder.BillAddress = workOrder.BillAddress ?? companyCustomer.BillAddress;
             workOrder.ShipAddress = workOrder.ShipAddress ?? companyCustomer.ShipAddress;
+            // A row of the opened order is written onto its own line, so what the grid does not show stays.
+            List<OrderDetail> openedLines = new List<OrderDetail>(workOrder.DetailLines);
             workOrder.DetailLines.Clear();
             foreach (OrderLines.DetailDataRow row in dsOrderLines.DetailData.Rows)
             {
@@ -506,8 +516,9 @@ namespace DALROTIX
                 {
                     continue;
                 }
-                OrderDetail detail = kind == enObjectType.SalesOrder ? new SalesOrderDetail(companyParm.CurrentSession)
-                    : kind == enObjectType.Estimate ? (OrderDetail)new EstimateDetail(companyParm.CurrentSession) : new InvoiceDetail(companyParm.CurrentSession);
+                OrderDetail detail = openedLines.Find(line => !DALROTIXConvert.IsBlank(row.TxnID) && line.ID == row.TxnID)
+                    ?? (kind == enObjectType.SalesOrder ? new SalesOrderDetail(companyParm.CurrentSession)
+                    : kind == enObjectType.Estimate ? (OrderDetail)new EstimateDetail(companyParm.CurrentSession) : new InvoiceDetail(companyParm.CurrentSession));
                 if (!DALROTIXConvert.IsBlank(row.TxnID))
                 {
                     detail.SetID(row.TxnID);

@@ -312,6 +312,21 @@ namespace Tests
                 Assert.True(saved.Find(new Filter(enFilterType.fltMatches, "502")));
                 Assert.Equal("Tulips 50 0.75 37.5; Arranging 3 35 105", Lines(saved));
                 Assert.False(new SalesOrder(company.ParmUser.CurrentSession).Find(new Filter(enFilterType.fltMatches, "503")));
+
+                // What the grid does not show stays: the group's lines, a line's custom fields and unit.
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.SalesOrder))
+                {
+                    Dialogs.Find<TextEdit>(form, "txtRefNumber").Text = "501";
+                    Orders.Click(form, "mnuOpen");
+                    Orders.Type(Orders.Table(form), "colQuantity", 1, "6");
+                    Orders.AnswerPrinting("btnClose");
+                    Orders.Click(form, "mnuSave");
+                }
+                Assert.True(saved.Find(new Filter(enFilterType.fltMatches, "501")));
+                Assert.Equal("Wedding Pack 1 0 100; Roses:Red Rose 6 15 90", Lines(saved));
+                Assert.Equal(2, saved.DetailLines[0].GroupLines.Count);
+                OrderDetail rose = saved.DetailLines[1];
+                Assert.Equal(new[] { "Bunch", "3", "2", "Andes Growers" }, new[] { rose.UOM, rose.getField("HB"), rose.getField("QB"), rose.getField("Vendor") });
             }
         }
 
@@ -338,6 +353,17 @@ namespace Tests
                 Assert.Equal("Petal Shop", invoice.CustomerName);
                 Assert.Equal("Tulips 40 0.75 30; Arranging 3 35 105", Lines(invoice));
                 Assert.Equal(Lines(estimate), Lines(invoice));
+
+                // An invoice made from a sales order is linked to it.
+                using (TalvoRoForm form = Orders.Open(parm, enObjectType.SalesOrder))
+                {
+                    Dialogs.Find<TextEdit>(form, "txtRefNumber").Text = "501";
+                    Orders.Click(form, "mnuOpen");
+                    Orders.AnswerPrinting("btnClose");
+                    Orders.Click(form, "mnuSaveInvoice");
+                }
+                Assert.True(invoice.Find(new Filter(enFilterType.fltMatches, "1005")));
+                Assert.Equal("501", Assert.Single(invoice.LinkedSalesOrderList).RefNumber);
             }
         }
 
@@ -420,6 +446,10 @@ namespace Tests
                 // Each line is bought at the item's cost.
                 Assert.Equal("Roses:Red Rose 100 0.8 80; Roses:White Rose 50 0.75 37.5", Lines(andes));
                 Assert.Equal("Tulips 40 0.45 18", Lines(holland));
+                // The vendor chosen for the line is kept on the sales order.
+                SalesOrder sale = new SalesOrder(session);
+                Assert.True(sale.Find(new Filter(enFilterType.fltMatches, "502")));
+                Assert.Equal("Andes Growers", sale.DetailLines[2].getField("Vendor"));
                 // The sales order and both purchase orders are printed.
                 Assert.Equal(3, Directory.GetFiles(Path.Combine(company.Folder, "Printed")).Length);
             }
@@ -462,11 +492,19 @@ namespace Tests
                         GridView view = (GridView)Dialogs.Find<GridControl>(history, "dgProduct").MainView;
                         int tulips = Enumerable.Range(0, view.RowCount).Single(row => (string)view.GetDataRow(row)["ItemID"] == "Tulips");
                         view.SetRowCellValue(tulips, view.Columns.ColumnByFieldName("QuantityToOrder"), 30.0);
-                        Dialogs.Find<SimpleButton>(history, "btnSelectAll").PerformClick();
+                        view.FocusedRowHandle = tulips;
+                        Dialogs.Find<SimpleButton>(history, "btnSelect").PerformClick();
+                        // The window opens again for the next pick; closed, it stays closed (opened a third time, it is cancelled).
+                        Dialogs.Answer(again =>
+                        {
+                            again.VisibleChanged += delegate { if (again.Visible) again.DialogResult = DialogResult.Cancel; };
+                            again.Close();
+                        });
                     });
                     Orders.Click(form, "mnuHistory");
 
                     Assert.Equal(1, Orders.View(form).RowCount);
+                    Assert.Equal("Tax", Orders.Cell(form, 0, "SalesTaxCode"));
                     // Bloom Florists last bought tulips at 0.81 (invoice 1001).
                     Assert.Equal(new[] { "Tulips", "30", "0.81", "24.3" }, new[] { "ItemRef", "Quantity", "Rate", "Amount" }.Select(field => Orders.Cell(form, 0, field)));
                 }

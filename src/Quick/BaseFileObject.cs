@@ -189,9 +189,13 @@ namespace DALROTIX.Quick
             return Attr(record, name);
         }
 
+        /// <summary>Sets a field; one that holds the value already is left as it is written.</summary>
         protected void SetAttr(string name, string value)
         {
-            record.SetAttributeValue(name, value);
+            if (Attr(name) != (value ?? ""))
+            {
+                record.SetAttributeValue(name, value);
+            }
         }
 
         protected double AttrDouble(string name)
@@ -201,7 +205,10 @@ namespace DALROTIX.Quick
 
         protected void SetDouble(string name, double value)
         {
-            SetAttr(name, value.ToString("R", CultureInfo.InvariantCulture));
+            if (AttrDouble(name) != value)
+            {
+                SetAttr(name, value.ToString("R", CultureInfo.InvariantCulture));
+            }
         }
 
         protected bool AttrBool(string name)

@@ -106,6 +106,14 @@ namespace DALROTIX.Quick
             SetAttr("RefNumber", refNumber);
         }
 
+        /// <summary>Links the transaction to the sales order it is made from.</summary>
+        public void LinkSalesOrder(SalesOrder salesOrder)
+        {
+            XElement link = new XElement("Link", new XAttribute("TxnType", "SalesOrder"), new XAttribute("TxnID", salesOrder.ID), new XAttribute("RefNumber", salesOrder.FullName));
+            record.Add(link);
+            LinkedSalesOrderList.Add(new LinkedTxn(link));
+        }
+
         public void AddDetail(OrderDetail detail, enObjectType lineType)
         {
             detail.LineItemType = lineType;
@@ -210,7 +218,7 @@ namespace DALROTIX.Quick
 
         private void Totals(List<OrderDetail> lines)
         {
-            double subTotal = lines.Sum(line => line.Amount);
+            double subTotal = Math.Round(lines.Sum(line => line.Amount), 2);
             double rate = 0.0;
             if (ObjectType() != enObjectType.PurchaseOrder)
             {
@@ -225,8 +233,8 @@ namespace DALROTIX.Quick
             SetDouble("Subtotal", subTotal);
             SetDouble("SalesTaxPercentage", rate);
             SetDouble("SalesTaxTotal", salesTax);
-            SetDouble("AmountTotal", subTotal + salesTax);
-            SetDouble("AmountOpen", subTotal + salesTax - AppliedAmount);
+            SetDouble("AmountTotal", Math.Round(subTotal + salesTax, 2));
+            SetDouble("AmountOpen", Math.Round(subTotal + salesTax - AppliedAmount, 2));
         }
 
         /// <summary>

@@ -666,7 +666,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool PostEditor()
         {
-            return Table == null || Table.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            return Table == null || !Table.IsCurrentCellInEditMode || Table.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         public bool UpdateCurrentRow()
