@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DALROTIX;
 using DALROTIX.Quick;
 using DevExpress.XtraEditors;
@@ -156,6 +157,9 @@ namespace Tests
                 // Garden Events' price level adds 15%.
                 Assert.Equal(new[] { "Tulips 10 1.035 10.35", "Roses:Red Rose 4 1.725 6.9" },
                     saved.DetailLines.Select(line => string.Join(" ", line.ItemRefName, line.Quantity, line.Rate, line.Amount)));
+                // No taxable line: a sales tax of 0 is written all the same.
+                XElement stored = XDocument.Load(Path.Combine(company.Folder, "Company.xml")).Root.Elements().Single(record => (string)record.Attribute("RefNumber") == number);
+                Assert.Equal("0", (string)stored.Attribute("SalesTaxTotal"));
             }
         }
 
@@ -375,6 +379,8 @@ namespace Tests
                 }
                 Assert.True(invoice.Find(new Filter(enFilterType.fltMatches, "1005")));
                 Assert.Equal("501", Assert.Single(invoice.LinkedSalesOrderList).RefNumber);
+                // Its group line comes with the group's component lines.
+                Assert.Equal("Roses:White Rose 50 1.4 70; Glass Vase 5 6 30", string.Join("; ", invoice.DetailLines[0].GroupLines.Select(line => string.Join(" ", line.ItemRefName, line.Quantity, line.Rate, line.Amount))));
             }
         }
 

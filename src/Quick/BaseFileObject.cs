@@ -205,7 +205,7 @@ namespace DALROTIX.Quick
 
         protected void SetDouble(string name, double value)
         {
-            if (AttrDouble(name) != value)
+            if (Attr(name).Length == 0 || AttrDouble(name) != value)
             {
                 SetAttr(name, value.ToString("R", CultureInfo.InvariantCulture));
             }

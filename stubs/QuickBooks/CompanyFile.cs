@@ -3,8 +3,9 @@
 // Each list record or transaction is a child element of the company element, named by its kind
 // (Customer, Vendor, ItemInventory, PriceLevel, Invoice, SalesOrder, ...); its fields are
 // attributes, its custom-field values <Custom Name="..."> children and a transaction's lines
-// <Line> children. Every change is saved to the file at once; the file is read again when it has
-// changed on disk since it was last read or written.
+// <Line> children; a group line saved without lines gets its group's components. Every change is
+// saved to the file at once; the file is read again when it has changed on disk since it was
+// last read or written.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -88,6 +89,7 @@ namespace QuickBooks
         public string Add(XElement record)
         {
             XElement company = Document.Root;
+            FillGroups(record);
             record.SetAttributeValue("ID", NewID());
             foreach (XElement line in record.Descendants("Line"))
             {
@@ -103,6 +105,7 @@ namespace QuickBooks
         {
             XElement stored = Stored(record.Name.LocalName, (string)record.Attribute("ID"));
             if (stored == null) return false;
+            FillGroups(record);
             foreach (XElement line in record.Descendants("Line").Where(l => string.IsNullOrEmpty((string)l.Attribute("ID"))))
             {
                 line.SetAttributeValue("ID", NewID());
@@ -132,6 +135,52 @@ namespace QuickBooks
                 if (long.TryParse((string)record.Attribute("RefNumber"), out number) && number > highest) highest = number;
             }
             return (highest + 1).ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Gives each group line of <paramref name="record"/> that has no lines of its own a line for each
+        /// component of its item group: the component's quantity times the group line's, at the item's price.
+        /// </summary>
+        private void FillGroups(XElement record)
+        {
+            foreach (XElement group in record.Elements("Line").Where(l => (string)l.Attribute("Type") == "Group" && !l.Elements("Line").Any()).ToList())
+            {
+                XElement itemGroup = Item("ItemGroup", (string)group.Attribute("Item"));
+                if (itemGroup == null) continue;
+                foreach (XElement component in itemGroup.Elements("Component"))
+                {
+                    XElement item = LineTypes.Keys.Select(kind => Item(kind, (string)component.Attribute("Item"))).FirstOrDefault(found => found != null);
+                    if (item == null) continue;
+                    double quantity = Number(component, "Quantity") * Number(group, "Quantity");
+                    double rate = Number(item, "SalesPrice");
+                    group.Add(new XElement("Line",
+                        new XAttribute("Item", (string)component.Attribute("Item")),
+                        new XAttribute("Type", LineTypes[item.Name.LocalName]),
+                        new XAttribute("Description", (string)item.Attribute("SalesDescription") ?? ""),
+                        new XAttribute("Quantity", quantity.ToString("R", CultureInfo.InvariantCulture)),
+                        new XAttribute("Rate", rate.ToString("R", CultureInfo.InvariantCulture)),
+                        new XAttribute("Amount", Math.Round(quantity * rate, 2).ToString("R", CultureInfo.InvariantCulture))));
+                }
+            }
+        }
+
+        /// <summary>The line type of a line for an item of each kind.</summary>
+        private static readonly Dictionary<string, string> LineTypes = new Dictionary<string, string>
+        {
+            { "ItemInventory", "Inventory" }, { "ItemNonInventory", "NonInventory" }, { "ItemService", "Service" },
+            { "ItemOtherCharge", "OtherCharge" }, { "ItemInventoryAssembly", "Assembly" }
+        };
+
+        private XElement Item(string kind, string fullName)
+        {
+            return Document.Root.Elements(kind).FirstOrDefault(item => (string)item.Attribute("FullName") == fullName);
+        }
+
+        private static double Number(XElement element, string name)
+        {
+            double number;
+            double.TryParse((string)element.Attribute(name), NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+            return number;
         }
 
         private XElement Stored(string kind, string id)
