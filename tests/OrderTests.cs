@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -291,7 +292,12 @@ namespace Tests
     
         private static string Lines(Order order)
         {
-            return string.Join("; ", order.DetailLines.Select(line => string.Join(" ", line.ItemRefName, line.Quantity, line.Rate, line.Amount)));
+            return Lines(order.DetailLines);
+        }
+
+        private static string Lines(IEnumerable<OrderDetail> lines)
+        {
+            return string.Join("; ", lines.Select(line => string.Join(" ", line.ItemRefName, line.Quantity, line.Rate, line.Amount)));
         }
 
         [Fact]
@@ -380,7 +386,7 @@ namespace Tests
                 Assert.True(invoice.Find(new Filter(enFilterType.fltMatches, "1005")));
                 Assert.Equal("501", Assert.Single(invoice.LinkedSalesOrderList).RefNumber);
                 // Its group line comes with the group's component lines.
-                Assert.Equal("Roses:White Rose 50 1.4 70; Glass Vase 5 6 30", string.Join("; ", invoice.DetailLines[0].GroupLines.Select(line => string.Join(" ", line.ItemRefName, line.Quantity, line.Rate, line.Amount))));
+                Assert.Equal("Roses:White Rose 50 1.4 70; Glass Vase 5 6 30", Lines(invoice.DetailLines[0].GroupLines));
             }
         }
 
