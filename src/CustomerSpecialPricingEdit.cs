@@ -563,6 +563,7 @@ namespace DALROTIX
             // colPrice
             // 
             this.colPrice.Caption = "Special Price";
+            this.colPrice.ColumnEdit = this.edrowPrice;
             this.colPrice.FieldName = "Price";
             this.colPrice.Name = "colPrice";
             this.colPrice.Visible = true;

@@ -561,6 +561,7 @@ namespace DALROTIX
                 OrderForm.DefaultInvoiceDate = askDiag.EditDate;
             }
             SortedList<string, PurchaseOrder> workPurchaseOrders = new SortedList<string, PurchaseOrder>();
+            SortedList<string, string> replacedPurchaseOrders = new SortedList<string, string>();
             foreach (OrderDetail looprow in orderToPrint.DetailLines)
             {
                 bool VendorFounded = false;
@@ -614,10 +615,10 @@ namespace DALROTIX
                             poFounded = workPO.Find(PONUmber);
                         }
                         // An existing purchase order with the number stored on the line is deleted
-                        // first. The new order then takes over that number through SetName.
+                        // once the new order, which takes over that number through SetName, is added.
                         if (poFounded)
                         {
-                            BaseFileObject.DeleteTransaction(workPO.ID, enTransactionType.PurchaseOrder);
+                            replacedPurchaseOrders.Add(VendorName, workPO.ID);
                         }
                     }
                     PurchaseOrder resultPurchaseOrder = new PurchaseOrder(Session.ActiveSession);
@@ -666,6 +667,10 @@ namespace DALROTIX
                 // order is still in the returned list.
                 if (item.Value.Add("",  out tempError))
                 {
+                    if (replacedPurchaseOrders.ContainsKey(item.Key))
+                    {
+                        BaseFileObject.DeleteTransaction(replacedPurchaseOrders[item.Key], enTransactionType.PurchaseOrder);
+                    }
                     OrderForm.CustomFieldsForOrder(item.Value);
                 }
                 else
@@ -735,8 +740,9 @@ namespace DALROTIX
                 }
                 return resultpurchaseDetail;
             }
-            catch (System.Exception)
+            catch (System.Exception err)
             {
+                DALROTIXInfo.CurrentLogger.logError(err.Message);
             }
             return null;
         }

@@ -92,10 +92,6 @@ namespace DALROTIX
                     thisRow = (OrderLines.DetailDataRow)gvwFirst.GetDataRow(i);
                     if (thisRow != null && thisRow.ToPick)
                     {
-                        // Picked is set before the detail is built, so a row that then fails
-                        // inside the try stays marked as picked even though it never reached the
-                        // order.
-                        thisRow.Picked = true;
                         SalesOrderDetail tmpOrder = new SalesOrderDetail(companyParm.CurrentSession);
                         tmpOrder.LineItemType = Enum<enObjectType>.Parse(thisRow.ItemType);
 
@@ -125,6 +121,9 @@ namespace DALROTIX
 
                         formOrderFeature.SaveRows(companyParm, thisRow, tmpOrder);
                         workOrder.AddDetail(tmpOrder, Enum<enObjectType>.Parse(thisRow.ItemType));
+                        // Marked only once the line is in the order, so a row that fails above
+                        // stays unpicked.
+                        thisRow.Picked = true;
 
                     }
                 }
@@ -259,7 +258,10 @@ namespace DALROTIX
             foreach (int iRowHandle in gvwFirst.GetSelectedRows())
             {
                 OrderLines.DetailDataRow r_orderline = (OrderLines.DetailDataRow)gvwFirst.GetDataRow(iRowHandle);
-                r_orderline.ToPick = true;
+                if (r_orderline != null)
+                {
+                    r_orderline.ToPick = true;
+                }
             }        
         }
 

@@ -189,6 +189,7 @@ namespace DALROTIX
             details.LineItemType = Quick.enObjectType.OtherCharge;
             details.FormatDataSetForPrinting = workOrder.FormatDataSetForPrinting;
             details.SetCustomFieldMaps(workOrder.GetCustomFieldMaps());
+            details.OrderID = workOrder.ID;
             dtaOrder.DetailDataRow workRow = DetailRow(dsOrder, details, loop);
             if (workRow != null)
             {
@@ -614,11 +615,12 @@ namespace DALROTIX
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                DALROTIXInfo.CurrentLogger.logError(exception.Message);
             }
             // The row is returned even when filling it failed partway, so callers get a row with
-            // some fields unset rather than null.
+            // some fields unset rather than null; the failure is logged.
             return workRow;
         }
 

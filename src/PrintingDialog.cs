@@ -796,6 +796,7 @@ namespace DALROTIX
                     emailMapi.Subject = this.txtEmailSubjectMain.Text;
                     emailMapi.Body = this.txtEmailBodyMain.Text;
                     report.emailMapi = emailMapi;
+                    sendEmailOption = true;
                 }
                 // Global Email
                 if (companyParm.EmailSMTP.Enabled)
@@ -814,8 +815,8 @@ namespace DALROTIX
                 }
             }
 
-            // Only the SMTP branch sets sendEmailOption, so with zero copies and MAPI alone the
-            // main report is not run at all.
+            // With zero copies the main report is still run, in Email mode, when either email is
+            // set up for it.
             if (numberOfCopies > 0)
             {
                 report.Print(this.dataToPrint, printOption);
@@ -912,8 +913,10 @@ namespace DALROTIX
 
                     // Default no email
                     sendEmailOption = false;
+                    report.emailMapi = report.emailSMTP = null;
                     // Setup emails
-                    if (this.chkEmailPurchase.Checked)
+                    if (this.chkEmailPurchase.Checked &&
+                        !DALROTIXConvert.IsBlank(item.Value.VendorEmail))
                     {
                         // Outlook Email
                         if (companyParm.EmailMAPI.Enabled)

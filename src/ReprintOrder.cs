@@ -101,6 +101,7 @@ namespace DALROTIX
 		private SimpleButton btnProcessSelected;
 		private SimpleButton btnProcessAll;
 		bool AllCustomers;
+		string loadedOrderType;
 		TalvoRoParm companyParm;
 		Customer companyCustomer;
 		protected DALROTIXQuickInvoice dsCustomer;
@@ -1109,6 +1110,7 @@ namespace DALROTIX
 					// Printing is enabled only once a load succeeds, and the catch disables it
 					// again so a failed load cannot print rows from an earlier result.
 					btnProcessAll.Enabled = btnProcessSelected.Enabled = true;
+					loadedOrderType = (string) comboOrderType.EditValue;
 					// The grid is rebound to the table of the dataset just returned; the
 					// designer-time dsOrders binding is replaced on every load.
 					bindingSourceOrder.DataSource = dsOrders.InvoiceData;
@@ -1142,9 +1144,8 @@ namespace DALROTIX
 		{
 			enObjectType workOrderType;
 
-			// The type is read from the combo at print time, not at load time; changing the combo
-			// after loading prints the loaded IDs as a different document type.
-			string workType = (string) comboOrderType.EditValue;
+			// The type is the one the orders were loaded as, whatever the combo shows now.
+			string workType = loadedOrderType;
 			if( DALROTIXConvert.IsBlank( workType ) )
 			{
 				workOrderType = enObjectType.Invoice;
@@ -1214,8 +1215,10 @@ namespace DALROTIX
 				// The wait status is closed here only; on success it is replaced by the completion
 				// message instead.
 				StatusClose();
-				DALROTIXError err = new DALROTIXError( "Cannot complete processing", caughtException );
-				err.ShowDialog();
+				using( DALROTIXError err = new DALROTIXError( "Cannot complete processing", caughtException ) )
+				{
+					err.ShowDialog();
+				}
 			}
 			finally
 			{

@@ -145,8 +145,9 @@ DALROTIXDatasetItem inItemData) : base ((CCRQParmCommon) inParm) {
 //..............................................................................
 
 protected override void Dispose (bool disposing) {
-	// Only designer components are disposed here. The subscription to itemData stays registered.
+	// The subscription to itemData ends with the dialog.
 	if (disposing) {
+		itemData.UnsubscribeEvent (ItemRefreshing);
 		if (components != null) {
 			components.Dispose();
 		}

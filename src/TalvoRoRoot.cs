@@ -566,6 +566,8 @@ namespace DALROTIX
 			{
 				customReport.ShowDialog();
 			}
+			aReportOrder.Dispose();
+			ImportantDataBaseTable.Dispose();
 		}
 
 		private void mnuQtyBreak_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -118,10 +118,8 @@ namespace DALROTIX
                 {
                     foreach (XPOQtyBreak QtyBreak in allMRODescription)
                     {
-                        // SortedList.Add throws on a duplicate key, so two breaks with the same
-                        // Quantity end the loop; the catch logs it and the caller gets only the
-                        // breaks added before the duplicate.
-                        TheReturn.Add(QtyBreak.Quantity, QtyBreak);
+                        // Of two breaks with the same Quantity the later one is kept.
+                        TheReturn[QtyBreak.Quantity] = QtyBreak;
                     }
                 }
             }

@@ -142,14 +142,21 @@ namespace Tests
                 TalvoRoParm parm = company.Parm();
                 parm.SalesOrderTemplate.Value = "Flower Sales Order";
                 parm.EstimateTemplate.Value = "Flower Estimate";
+                parm.EmailMAPI.Enabled = true;
                 using (TalvoRoForm form = Orders.Open(parm, kind))
                 {
                     Orders.Customer(form, "Garden Events");
                     Orders.AddLine(form, "Tulips", "10");
                     Orders.AddLine(form, "Roses:Red Rose", "4");
-                    Orders.AnswerPrinting("btnClose");
+                    // Outlook email alone and no copy to print: the order is emailed all the same.
+                    Dialogs.Answer(dialog =>
+                    {
+                        Dialogs.Find<SpinEdit>(dialog, "spinMain").EditValue = 0;
+                        Dialogs.Find<Button>(dialog, "btnPrint").PerformClick();
+                    });
                     Orders.Click(form, "mnuSave");
                 }
+                Assert.Contains("To: tom@gardenevents.example", File.ReadAllText(Directory.GetFiles(Path.Combine(company.Folder, "Outbox")).Single()));
 
                 Order saved = kind == enObjectType.SalesOrder ? (Order)new SalesOrder(company.ParmUser.CurrentSession) : new Estimate(company.ParmUser.CurrentSession);
                 Assert.True(saved.Find(new Filter(enFilterType.fltMatches, number)));

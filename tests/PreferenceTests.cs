@@ -50,6 +50,7 @@ namespace Tests
                 stored.Save();
 
                 TalvoRoParm parm = company.Parm();
+                DALROTIXDatasetItem items = Items(parm);
                 object shown = null, firstPerLb = null;
                 Dialogs.Answer(dialog =>
                 {
@@ -70,10 +71,16 @@ namespace Tests
                     ((NumericUpDown)grid.GetChildAtPoint(new Point(grid.RowHeaderWidth + 5, horizon.Top))).Value = 5;
                     dialog.AcceptButton.PerformClick();
                 });
-                using (TalvoRoPreference preference = new TalvoRoPreference(parm, Items(parm)))
+                RepositoryItemComboBox freight;
+                using (TalvoRoPreference preference = new TalvoRoPreference(parm, items))
                 {
                     Assert.Equal(DialogResult.OK, preference.ShowDialog());
+                    freight = (RepositoryItemComboBox)Field(preference, "comboFreightItem");
                 }
+                // A refresh of the item list after the dialog is gone no longer reaches it.
+                freight.Items.Clear();
+                items.Refresh();
+                Assert.Empty(freight.Items);
                 Assert.Equal("orders@bloom.example", shown);
                 Assert.Equal("HB", firstPerLb);
 
