@@ -409,8 +409,8 @@ namespace DALROTIX
 		}
 
 		/// <summary>
-		/// Sets menu visibility from the company feature switches. It does nothing when companyParm
-		/// is null. It can be run again after preferences change.
+		/// Sets menu visibility from the company feature switches. When companyParm is null it only
+		/// shows Refresh. It can be run again after preferences change.
 		/// </summary>
 		private void MenuActivate()
 		{
@@ -419,7 +419,7 @@ namespace DALROTIX
 			{
 				try
 				{
-					bool quantityBreaksOn = false;
+					bool anyTableOn = false;
 					// Order form labels are reset first, so FENSANOR labels apply only while that
 					// feature is on.
 					OrderFormParm.ResetLabel();
@@ -431,7 +431,7 @@ namespace DALROTIX
 					if (this.companyParm.quantityBreaks.Enabled)
 					{
 						this.mnuQtyBreak.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
-						quantityBreaksOn = true;
+						anyTableOn = true;
 					}
 					else
 					{
@@ -440,7 +440,7 @@ namespace DALROTIX
 					if (this.companyParm.customerSpecialPricing.Enabled)
 					{
 						this.mnuCustomerSpecialPricing.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
-						quantityBreaksOn = true;
+						anyTableOn = true;
 					}
 					else
 					{
@@ -448,7 +448,7 @@ namespace DALROTIX
 					}
 					// Tables stays visible if either quantity breaks or customer special pricing
 					// is on. It is hidden only when both are off.
-					if (quantityBreaksOn)
+					if (anyTableOn)
 					{
 						this.mnuTables.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
 					}
@@ -557,17 +557,17 @@ namespace DALROTIX
 
 		private void mnuOrders_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			dtaOrder ImportantDataBaseTable = new dtaOrder();
+			dtaOrder orderTable = new dtaOrder();
 			rptOrder aReportOrder = new rptOrder();
 			DALROTIXReportExpress aReportType = new DALROTIXReportExpress(this.companyParm.Prefix, "Standard", this.companyParm, aReportOrder);
 			// Edits the standard order form layout, stored under the company prefix, with the
 			// order table as its data source.
-			using (DALROTIXReportEdit customReport = new DALROTIXReportEdit(this.companyParm.Prefix, enReportPrint.Forms, ImportantDataBaseTable, this.companyParm, aReportType))
+			using (DALROTIXReportEdit customReport = new DALROTIXReportEdit(this.companyParm.Prefix, enReportPrint.Forms, orderTable, this.companyParm, aReportType))
 			{
 				customReport.ShowDialog();
 			}
 			aReportOrder.Dispose();
-			ImportantDataBaseTable.Dispose();
+			orderTable.Dispose();
 		}
 
 		private void mnuQtyBreak_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -596,9 +596,9 @@ namespace DALROTIX
 
 		private void mnuCustomerSpecialPricing_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			using (CustomerSpecialPricingEdit brkEdt = new CustomerSpecialPricingEdit(this.companyParm, this.companyItemData, this.companyCustomerData))
+			using (CustomerSpecialPricingEdit pricingEdit = new CustomerSpecialPricingEdit(this.companyParm, this.companyItemData, this.companyCustomerData))
 			{
-				brkEdt.ShowDialog();
+				pricingEdit.ShowDialog();
 			}
 		}
 
@@ -615,12 +615,12 @@ namespace DALROTIX
 		{
 			// The Symphony report layout is stored under its own report name and not under the
 			// company prefix. Its data table and report are disposed when the editor closes.
-			using (dtaOrderItem ImportantDataBaseTable = new dtaOrderItem())
+			using (dtaOrderItem orderItemTable = new dtaOrderItem())
 			{
-				using (rptSymphonyItem aReportOrder = new rptSymphonyItem())
+				using (rptSymphonyItem symphonyReport = new rptSymphonyItem())
 				{
-					DALROTIXReportExpress aReportType = new DALROTIXReportExpress(TalvoRoParm.SymphonyReportName, "Standard", this.companyParm, aReportOrder);
-					using (DALROTIXReportEdit customReport = new DALROTIXReportEdit(TalvoRoParm.SymphonyReportName, enReportPrint.Forms, ImportantDataBaseTable, this.companyParm, aReportType))
+					DALROTIXReportExpress aReportType = new DALROTIXReportExpress(TalvoRoParm.SymphonyReportName, "Standard", this.companyParm, symphonyReport);
+					using (DALROTIXReportEdit customReport = new DALROTIXReportEdit(TalvoRoParm.SymphonyReportName, enReportPrint.Forms, orderItemTable, this.companyParm, aReportType))
 					{
 						customReport.ShowDialog();
 					}
