@@ -82,7 +82,7 @@ namespace DALROTIX
         /// </summary>
         public static void dbSetup(CCRQParmCommon companyParm)
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 // The company name goes through ValidFileName because it becomes part of the file
@@ -95,7 +95,7 @@ namespace DALROTIX
                 // table also works for a company that never set up quantity breaks.
                 XpoDefault.DataLayer = XpoDefault.GetDataLayer(connectionString, DevExpress.Xpo.DB.AutoCreateOption.DatabaseAndSchema);
 
-                flag = true;
+                opened = true;
             }
             catch (Exception e)
             {
@@ -105,7 +105,7 @@ namespace DALROTIX
 
             // Assigned once after the try, so any failure leaves lookups falling back to the
             // default price.
-            _DataAvailable = flag;
+            _DataAvailable = opened;
         }
 
         /// <summary>
@@ -122,12 +122,12 @@ namespace DALROTIX
                     return defaultPrice;
                 }
 
-                DevExpress.Data.Filtering.CriteriaOperator bPredicate_Code = new DevExpress.Data.Filtering.BinaryOperator("CustomerName", customerFullName);
+                DevExpress.Data.Filtering.CriteriaOperator customerFilter = new DevExpress.Data.Filtering.BinaryOperator("CustomerName", customerFullName);
                 // Only the customer is filtered in the query; the item is compared in memory, and
                 // the first matching row wins when duplicates exist.
-                using (XPCollection costumerPriceColl = new XPCollection(typeof(XPOCustomerSpecialPricing), bPredicate_Code))
+                using (XPCollection customerPrices = new XPCollection(typeof(XPOCustomerSpecialPricing), customerFilter))
                 {
-                    foreach (XPOCustomerSpecialPricing sp in costumerPriceColl)
+                    foreach (XPOCustomerSpecialPricing sp in customerPrices)
                     {
                         if (sp.AssyID == itemFullName)
                         {

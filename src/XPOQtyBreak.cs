@@ -82,7 +82,7 @@ namespace DALROTIX
         #region Methods
         public static void dbSetup(CCRQParmCommon companyParm)
         {
-            bool returnValue = false;
+            bool opened = false;
             string connection;
             try
             {
@@ -93,7 +93,7 @@ namespace DALROTIX
                 // Replaces the process-wide default data layer, so every XPO session created
                 // afterwards uses this company's file, and a missing file or schema is created.
                 XpoDefault.DataLayer = XpoDefault.GetDataLayer(connection, AutoCreateOption.DatabaseAndSchema);
-                returnValue = true;
+                opened = true;
             }
             catch (Exception ex)
             {
@@ -102,7 +102,7 @@ namespace DALROTIX
             }
             // Set only after the whole try block finishes, so any failure along the way leaves
             // lookups disabled.
-            _DataAvailable = returnValue;
+            _DataAvailable = opened;
         }
 
         public static SortedList<double, XPOQtyBreak> GetQtyBreak(string itemFullName)
@@ -114,12 +114,12 @@ namespace DALROTIX
                 // failed or never ran; callers then see an empty list, not an error.
                 if (!DataAvailable) return TheReturn;
                 DevExpress.Data.Filtering.CriteriaOperator filter = new DevExpress.Data.Filtering.BinaryOperator("AssyID", itemFullName, DevExpress.Data.Filtering.BinaryOperatorType.Equal);
-                using (XPCollection allMRODescription = new XPCollection(typeof(XPOQtyBreak), filter))
+                using (XPCollection breaks = new XPCollection(typeof(XPOQtyBreak), filter))
                 {
-                    foreach (XPOQtyBreak QtyBreak in allMRODescription)
+                    foreach (XPOQtyBreak qtyBreak in breaks)
                     {
                         // Of two breaks with the same Quantity the later one is kept.
-                        TheReturn[QtyBreak.Quantity] = QtyBreak;
+                        TheReturn[qtyBreak.Quantity] = qtyBreak;
                     }
                 }
             }
