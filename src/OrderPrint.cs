@@ -55,20 +55,20 @@ namespace DALROTIX
             dsOrder.OrderData.Rows.Add(OrderworkRow);
             try
             {
-                dtaOrder.DetailDataRow workOutstandingRow = null;
-                // a_flag marks that the last detail row added was a real item, so a freight line
-                // that follows straight after can attach its amount to that row.
-                bool a_flag = false;
+                dtaOrder.DetailDataRow lastRealItemRow = null;
+                // followsRealItem marks that the last detail row added was a real item, so a freight
+                // line that follows straight after can attach its amount to that row.
+                bool followsRealItem = false;
                 // Detail rows are numbered from 1; freight lines take no number, and the sales tax
                 // row gets the next number after the last detail.
-                int loop = 1;
+                int detailIndex = 1;
 
 
                 if (orderToAdd.DetailLines.Count > 0)
                 {
                     for (int orderLine = 0; orderLine < orderToAdd.DetailLines.Count; orderLine++)
                     {
-                        DALROTIX.Quick.OrderDetail workDetail = (DALROTIX.Quick.OrderDetail)orderToAdd.DetailLines[orderLine];
+                        DALROTIX.Quick.OrderDetail workDetail = orderToAdd.DetailLines[orderLine];
                         // Item names are compared ignoring case, so "freight" matches a configured
                         // "Freight".
                         if (freightExists &&
@@ -86,14 +86,14 @@ namespace DALROTIX
                                 // With FreightAsLine, the freight amount replaces the Freight of
                                 // the real item just before it; a freight line with no real item
                                 // right before it is dropped here.
-                                if ((a_flag == true) && (workOutstandingRow != null))
+                                if (followsRealItem && (lastRealItemRow != null))
                                 {
-                                    workOutstandingRow.Freight = workDetail.Amount;
+                                    lastRealItemRow.Freight = workDetail.Amount;
                                 }
                             }
                             // Cleared so a second freight line in a row cannot attach to the same
                             // item.
-                            a_flag = false;
+                            followsRealItem = false;
                         }
                         else
                         {
@@ -102,25 +102,25 @@ namespace DALROTIX
                             // Stamped on the detail so DetailRow copies it into the row and the
                             // row links back to this header.
                             workDetail.OrderID = OrderworkRow.OrderID;
-                            dtaOrder.DetailDataRow workRow = DetailRow(dsOrder, workDetail, loop++);
+                            dtaOrder.DetailDataRow workRow = DetailRow(dsOrder, workDetail, detailIndex++);
                             if (workRow != null)
                             {
                                 FormOrderFeature.OrderSavingDetail(workRow);
                                 dsOrder.DetailData.Rows.Add(workRow);
                                 // Any row that is added, real item or not, clears the link, so
                                 // freight attaches only to a directly preceding real item.
-                                a_flag = false;
+                                followsRealItem = false;
                                 if (Order.FreightAsLine && workDetail.IsRealItem)
                                 {
-                                    a_flag = true;
-                                    workOutstandingRow = workRow;
+                                    followsRealItem = true;
+                                    lastRealItemRow = workRow;
                                 }
                             }
                         }
                     }
                 }
                 // Tax goes after all detail lines, so it prints last.
-                SalesTaxRow(orderToAdd, dsOrder, loop++);
+                SalesTaxRow(orderToAdd, dsOrder, detailIndex++);
                 FormOrderFeature.OrderSaving(OrderworkRow, orderToAdd);
             }
             catch (Exception exception)
@@ -131,7 +131,7 @@ namespace DALROTIX
             }
         }
 
-        private static void SalesTaxRow(DALROTIX.Quick.Order workOrder, dtaOrder dsOrder, int loop)
+        private static void SalesTaxRow(DALROTIX.Quick.Order workOrder, dtaOrder dsOrder, int detailIndex)
         {
             // No tax line when the total is zero or negative, or when the order does not ask for
             // tax as a line.
@@ -190,7 +190,7 @@ namespace DALROTIX
             details.FormatDataSetForPrinting = workOrder.FormatDataSetForPrinting;
             details.SetCustomFieldMaps(workOrder.GetCustomFieldMaps());
             details.OrderID = workOrder.ID;
-            dtaOrder.DetailDataRow workRow = DetailRow(dsOrder, details, loop);
+            dtaOrder.DetailDataRow workRow = DetailRow(dsOrder, details, detailIndex);
             if (workRow != null)
             {
                 dsOrder.DetailData.Rows.Add(workRow);
@@ -218,9 +218,9 @@ namespace DALROTIX
                                 workRow[workCFM.OptionValueNumeric] = DALROTIXConvert.Double(tValue);
                             }
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
-                            DALROTIXInfo.CurrentLogger.logError(exception2.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exception.Message);
                         }
                     }
                 }
@@ -246,7 +246,7 @@ namespace DALROTIX
                 workRow.CustomerContact = workVendor.Contact;
                 workRow.CustomerAltContact = workVendor.AltContact;
                 workRow.CustomerTerms = workVendor.Terms;
-                workRow.CustomerBalance = new double?(workVendor.Balance);
+                workRow.CustomerBalance = workVendor.Balance;
                 workRow.CustomerCreditLimit = workVendor.CreditLimit;
                 workRow.CustomerNotes = workVendor.Notes;
                 workRow.CustomerHasCreditLimit = workVendor.HasCreditLimit;
@@ -264,9 +264,9 @@ namespace DALROTIX
                 
                 workRow.BillAddressBlock = workAddress.Block;
             }
-            catch (Exception exception3)
+            catch (Exception exception)
             {
-                DALROTIXInfo.CurrentLogger.logError(exception3.Message);
+                DALROTIXInfo.CurrentLogger.logError(exception.Message);
             }
         }
 
@@ -290,13 +290,13 @@ namespace DALROTIX
                                 workRow[workCFM.OptionText(false, Quick.enQParmUserType.OrderCustomField)] = DALROTIXConvert.Double(tValue);
                             }
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
-                            DALROTIXInfo.CurrentLogger.logError(exception2.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exception.Message);
                         }
                     }
                 }
-                workRow.OrderIndex = new int?(index);
+                workRow.OrderIndex = index;
                 workRow.OrderMessage = workOrder.OrderMessage;
                 if (workOrder.ObjectType() == Quick.enObjectType.SalesOrder)
                 {
@@ -311,7 +311,7 @@ namespace DALROTIX
                 workRow.RefNumber = workOrder.FullName;
                 workRow.OrderID = workOrder.ID;
                 workRow.TransDate = workOrder.TxnDate;
-                workRow.TxnNumber = new double?(workOrder.TxnNumber);
+                workRow.TxnNumber = workOrder.TxnNumber;
                 workRow.IsToBePrinted = workOrder.IsToBePrinted;
                 workRow.IsToBeEmailed = workOrder.IsToBeEmailed;
                 workRow.IsPending = workOrder.IsPending;
@@ -320,11 +320,11 @@ namespace DALROTIX
                 workRow.Memo = workOrder.Memo;
                 workRow.DueDate = workOrder.DueDate;
                 workRow.ShipDate = workOrder.ShipDate;
-                workRow.Subtotal = new double?(workOrder.SubTotal);
-                workRow.SalesTaxTotal = new double?(workOrder.SalesTaxTotal);
-                workRow.AppliedAmount = new double?(workOrder.AppliedAmount);
-                workRow.AmountOpen = new double?(workOrder.AmountOpen);
-                workRow.AmountTotal = new double?(workOrder.AmountTotal);
+                workRow.Subtotal = workOrder.SubTotal;
+                workRow.SalesTaxTotal = workOrder.SalesTaxTotal;
+                workRow.AppliedAmount = workOrder.AppliedAmount;
+                workRow.AmountOpen = workOrder.AmountOpen;
+                workRow.AmountTotal = workOrder.AmountTotal;
                 workRow.Class = workOrder.Class;
                 workRow.Template = workOrder.Template;
                 workRow.Terms = workOrder.Terms;
@@ -412,7 +412,7 @@ namespace DALROTIX
                 workRow.ShipCountry = workAddress.Country;
                 workRow.ShipAddressBlock = workAddress.Block;
                 workRow.ItemSalesTax = workOrder.ItemSalesTax;
-                workRow.SalesTaxPercentage = new double?(workOrder.SalesTaxPercentage);
+                workRow.SalesTaxPercentage = workOrder.SalesTaxPercentage;
                 workRow.Other = workOrder.Other;
                 workRow.Image = null;
                 workRow.OrderParameter = workOrder.OrderParameter;
@@ -430,9 +430,9 @@ namespace DALROTIX
                 Weight = 0.0;
                 SalesRepName = "";
             }
-            catch (Exception exception3)
+            catch (Exception exception)
             {
-                DALROTIXInfo.CurrentLogger.logError(exception3.Message);
+                DALROTIXInfo.CurrentLogger.logError(exception.Message);
             }
         }
 
@@ -454,9 +454,9 @@ namespace DALROTIX
                                 workRow[workCFM.OptionValueNumeric] = DALROTIXConvert.Double(tValue);
                             }
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
-                            DALROTIXInfo.CurrentLogger.logError(exception2.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exception.Message);
                         }
                     }
                 }
@@ -483,8 +483,8 @@ namespace DALROTIX
                 workRow.CustomerType = workCustomer.CustomerType;
                 workRow.CustomerTerms = workCustomer.Terms;
                 workRow.CustomerSalesRep = workCustomer.SalesRep;
-                workRow.CustomerBalance = new double?(workCustomer.Balance);
-                workRow.CustomerTotalBalance = new double?(workCustomer.TotalBalance);
+                workRow.CustomerBalance = workCustomer.Balance;
+                workRow.CustomerTotalBalance = workCustomer.TotalBalance;
                 workRow.CustomerItemSalesTax = workCustomer.ItemSalesTax;
                 workRow.CustomerResaleNumber = workCustomer.ResaleNumber;
                 workRow.CustomerCreditLimit = workCustomer.CreditLimit;
@@ -514,26 +514,26 @@ namespace DALROTIX
                 
                 workRow.ShipAddressBlock = workAddress.Block;
             }
-            catch (Exception exception3)
+            catch (Exception exception)
             {
-                DALROTIXInfo.CurrentLogger.logError(exception3.Message);
+                DALROTIXInfo.CurrentLogger.logError(exception.Message);
             }
         }
 
-        private static dtaOrder.DetailDataRow DetailRow(dtaOrder dsOrder, DALROTIX.Quick.OrderDetail detail, int loop)
+        private static dtaOrder.DetailDataRow DetailRow(dtaOrder dsOrder, DALROTIX.Quick.OrderDetail detail, int detailIndex)
         {
             dtaOrder.DetailDataRow workRow = dsOrder.DetailData.NewDetailDataRow();
             try
             {
-                workRow.DetailIndex = loop;
+                workRow.DetailIndex = detailIndex;
                 workRow.OrderID = detail.OrderID;
                 workRow.TxnID = detail.ID;
                 workRow.ItemRef = detail.ItemRefName;
 
-                string temp1, temp2;
-                CCRQConvert.NameSplitItem(detail.ItemRefName, out temp1, out temp2);
-                workRow.ItemRefSubitem = temp1;
-                workRow.ItemRefParent = temp2;
+                string subItem, parent;
+                CCRQConvert.NameSplitItem(detail.ItemRefName, out subItem, out parent);
+                workRow.ItemRefSubitem = subItem;
+                workRow.ItemRefParent = parent;
 
                 if (detail.FormatDataSetForPrinting &&
                     (detail.LineItemType == Quick.enObjectType.Comment))
@@ -555,10 +555,10 @@ namespace DALROTIX
                 workRow.UnitOfMeasure = detail.UOM;
                 workRow.UOMSet = detail.UOMSet;
                 workRow.UnitOfMeasureConversion = UnitOfMeasure.ConversionFactor(detail.UOMSet, detail.UOM);
-                workRow.Rate = new double?(detail.Rate);
+                workRow.Rate = detail.Rate;
                 workRow.RatePercent = detail.RatePercent;
                 workRow.Class = detail.Class;
-                workRow.Amount = new double?(detail.Amount);
+                workRow.Amount = detail.Amount;
                 workRow.SalesTaxCode = detail.SalesTaxCode;
                 workRow.ItemType = detail.LineItemType.ToString();
                 workRow.Other1 = detail.Other1;
@@ -585,12 +585,12 @@ namespace DALROTIX
                     // Currency text with a literal dollar sign, for example 19.5 prints "$19.50".
                     workRow.TextAmount = string.Format("{0:$0.00}", detail.Amount);
                 }
-                workRow.QtyInvoiced = new double?(0.0d);
-                workRow.InvoiceBackorderQty = new double?(0.0d);
-                workRow.QtyToPick = new double?(detail.QuantityToPick);
+                workRow.QtyInvoiced = 0.0d;
+                workRow.InvoiceBackorderQty = 0.0d;
+                workRow.QtyToPick = detail.QuantityToPick;
                 workRow.Image = null;
                 workRow.DetailParameter = detail.DetailParameter;
-                workRow.Freight = new double?(detail.Freight);
+                workRow.Freight = detail.Freight;
 
                 ParmletQValue[] customFieldMaps = detail.GetCustomFieldMaps();
                 if (customFieldMaps != null)
@@ -608,9 +608,9 @@ namespace DALROTIX
                                 workRow[workCFM.OptionText(false, Quick.enQParmUserType.OrderDetailCustomField)] = DALROTIXConvert.Double(tValue);
                             }
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
-                            DALROTIXInfo.CurrentLogger.logError(exception2.Message);
+                            DALROTIXInfo.CurrentLogger.logError(exception.Message);
                         }
                     }
                 }
