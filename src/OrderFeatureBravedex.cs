@@ -25,7 +25,7 @@ namespace DALROTIX
 		}
 
 		/// <summary>
-		/// Setup columns
+		/// Bravedex lines are not priced from price levels
 		/// </summary>
 		protected override void InternalSetup()
 		{
@@ -82,34 +82,34 @@ namespace DALROTIX
 
 		public static void BravedexRecalcTotalUnits(DevExpress.XtraGrid.Views.Grid.GridView localView, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            double numUnits = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option001")).ToString());
-            double tfactor = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option002")).ToString());
+            double pieces = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option001")).ToString());
+            double squareFeet = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option002")).ToString());
             // Quantity is pieces times square feet, rounded to 2 places: 12 pieces at 2.5 gives
             // 30.
-            double rt = System.Math.Round(numUnits * tfactor, 2);
+            double quantity = System.Math.Round(pieces * squareFeet, 2);
             // The value is read from e.RowHandle but written to the focused row, so the changed
             // row must be the focused one.
-            localView.SetFocusedRowCellValue(localView.Columns.ColumnByFieldName("Quantity"), rt);
+            localView.SetFocusedRowCellValue(localView.Columns.ColumnByFieldName("Quantity"), quantity);
         }
 
         public static void BravedexRecalcExtension(DevExpress.XtraGrid.Views.Grid.GridView localView, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            double total = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Quantity")).ToString());
+            double quantity = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Quantity")).ToString());
             double price = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option003")).ToString());
             // Option004 is Quantity times Option003, rounded to 2 places: 30 at 1.25 gives 37.5.
-            double tfactor = System.Math.Round(total * price, 2);
-            localView.SetFocusedRowCellValue(localView.Columns.ColumnByFieldName("Option004"), tfactor);
+            double extension = System.Math.Round(quantity * price, 2);
+            localView.SetFocusedRowCellValue(localView.Columns.ColumnByFieldName("Option004"), extension);
 
             BravedexRecalcAmount(localView, e);
         }
 
         public static void BravedexRecalcAmount(DevExpress.XtraGrid.Views.Grid.GridView localView, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
-            double extension = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option003")).ToString());
+            double price = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option003")).ToString());
             double discount = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option005")).ToString());
             // Rate is Option003 less Option005 times itself, rounded to 5 places: 10 with 0.1
             // gives 9.
-            double rate = System.Math.Round(extension - (extension * discount), 5);
+            double rate = System.Math.Round(price - (price * discount), 5);
             localView.SetFocusedRowCellValue(localView.Columns.ColumnByFieldName("Rate"), rate);
 
             TalvoRoForm.updateAmount(localView, e);
@@ -124,12 +124,12 @@ namespace DALROTIX
                     double numUnits = DALROTIXConvert.Double(localView.GetRowCellValue(e.RowHandle, localView.Columns.ColumnByFieldName("Option001")).ToString());
                     // Splitting on null breaks the text at whitespace. The first numeric token
                     // becomes Option001: "Box 24 pcs" gives "24".
-                    string[] tempAry = e.Value.ToString().Split(null);
-                    foreach (string look in tempAry)
+                    string[] words = e.Value.ToString().Split(null);
+                    foreach (string word in words)
                     {
-                        if (DALROTIXConvert.IsNumeric(look))
+                        if (DALROTIXConvert.IsNumeric(word))
                         {
-                            localView.SetFocusedRowCellValue(localView.Columns.ColumnByFieldName("Option001"), look);
+                            localView.SetFocusedRowCellValue(localView.Columns.ColumnByFieldName("Option001"), word);
                             break;
                         }
                     }
