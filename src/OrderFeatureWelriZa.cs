@@ -54,15 +54,15 @@ namespace DALROTIX
             {
                 if (workItem != null)
                 {
-                    bool isFound = false;
+                    bool isPerLb = false;
                     string perLbField = workItem.getField( companyParm.WelriZaPerLb.mapClassification() );
-                    if (DALROTIXConvert.IsBlank(perLbField) == false)
+                    if (!DALROTIXConvert.IsBlank(perLbField))
                     {
-                        isFound = true;
+                        isPerLb = true;
                     }
 
                     // ParmBool001 backs the read-only "Per Lb" column set up in InternalSetup.
-                    workRow.ParmBool001 = isFound;
+                    workRow.ParmBool001 = isPerLb;
                 }
             }
             catch(Exception ex)
@@ -79,8 +79,8 @@ namespace DALROTIX
 
         protected override void InternalSetup()
         {
-            // These flags are set before the base setup runs, so they are already in place during
-            // that setup.
+            // These flags are set before the constructor's setup goes on, so its weight columns and
+            // quantity-break tables are set up for every WelriZa order.
             UseQuantityBreaks = true;
             UseExtendedWeight = true;
 
@@ -89,8 +89,8 @@ namespace DALROTIX
             if (workingOrderForm != null )
             {
                 workingOrderForm.colOption002.Caption = "Packaging";
-                // RowUpdated finds these columns by name, so these names must match
-                // ColNamePackaging, ColNamePerLb and ColNameLock.
+                // Each column takes its ColName constant as its name; RowUpdated finds the Per Lb
+                // and Lock columns by those names.
                 workingOrderForm.colOption002.Name = ColNamePackaging;
                 workingOrderForm.colOption002.Visible = true;
                 workingOrderForm.colOption002.VisibleIndex = 3;
@@ -137,13 +137,13 @@ namespace DALROTIX
             {
                 for (int i = 0; i < inList.Count; i++)
                 {
-                    XPOQtyBreak qtyItem = (XPOQtyBreak)inList.Values[i];
+                    XPOQtyBreak qtyItem = inList.Values[i];
                     if (quantity < qtyItem.Quantity)
                     {
                         break;
                     }
 
-                    selectedPrice = DALROTIXConvert.Rounding( roundingParm, (double)qtyItem.Price);
+                    selectedPrice = DALROTIXConvert.Rounding( roundingParm, qtyItem.Price);
                     isUpdated = true;
                 }
             }
@@ -164,49 +164,49 @@ namespace DALROTIX
             bool isUpdated;
             double priceValue;
             double totalQuantity = 0;
-            GridView bandedview = (GridView)sender;
+            GridView view = (GridView)sender;
 
             try
             {
 
-                int rows = bandedview.DataRowCount;
+                int rowCount = view.DataRowCount;
 
 
-                DevExpress.XtraGrid.Columns.GridColumn colPerLb = bandedview.Columns.ColumnByName(ColNamePerLb);
-                DevExpress.XtraGrid.Columns.GridColumn colQuantity = bandedview.Columns.ColumnByFieldName("Quantity");
-                GridColumn colLock = bandedview.Columns.ColumnByName(ColNameLock);
+                DevExpress.XtraGrid.Columns.GridColumn colPerLb = view.Columns.ColumnByName(ColNamePerLb);
+                DevExpress.XtraGrid.Columns.GridColumn colQuantity = view.Columns.ColumnByFieldName("Quantity");
+                GridColumn colLock = view.Columns.ColumnByName(ColNameLock);
 
                 // The total must be complete before any pricing, because every per-pound line is
                 // priced against the combined per-pound quantity. Blank cells convert to false or
                 // 0, so they add nothing.
-                for (int i = 0; i < rows; i++)
+                for (int i = 0; i < rowCount; i++)
                 {
-                    bool perLb = Convert.ToBoolean( bandedview.GetRowCellValue(i, colPerLb) );
+                    bool perLb = Convert.ToBoolean( view.GetRowCellValue(i, colPerLb) );
 
-                    if (perLb==true)
+                    if (perLb)
                     {
-                        totalQuantity += Convert.ToDouble(bandedview.GetRowCellValue(i, colQuantity));
+                        totalQuantity += Convert.ToDouble(view.GetRowCellValue(i, colQuantity));
                     }
                 }
 
  
-                GridColumn colRate = bandedview.Columns.ColumnByName("colRate");
-                GridColumn colItemRef = bandedview.Columns.ColumnByName("colItemRef");
+                GridColumn colRate = view.Columns.ColumnByName("colRate");
+                GridColumn colItemRef = view.Columns.ColumnByName("colItemRef");
 
-                // The inner catch logs the error and stops repricing the remaining rows. The
+                // The inner catch logs the error and stops repricing the remaining rowCount. The
                 // per-pound total is still returned.
                 try
                 {
 
-                    for (int i = 0; i < rows; i++)
+                    for (int i = 0; i < rowCount; i++)
                     {
-                        string itemRef = Convert.ToString(bandedview.GetRowCellValue(i, colItemRef));
+                        string itemRef = Convert.ToString(view.GetRowCellValue(i, colItemRef));
                         Item item;
 
                         // When enabled, the break table is looked up by the item's mapped
                         // classification rather than its item ref. If the item is not found, the
                         // raw item ref is used.
-                        if (companyParm.quantityBreakClass.Enabled==true)
+                        if (companyParm.quantityBreakClass.Enabled)
                         {
                             item=Item.ListFind( itemRef, itemData.SortList );
                             if (item!=null)
@@ -215,28 +215,27 @@ namespace DALROTIX
                             }
                         }
 
-                        double rate = Convert.ToDouble(bandedview.GetRowCellValue(i, colRate));
+                        double rate = Convert.ToDouble(view.GetRowCellValue(i, colRate));
                         priceValue = rate;
-                        bool perLb = Convert.ToBoolean(bandedview.GetRowCellValue(i, colPerLb));
-                        bool isLocked = Convert.ToBoolean(bandedview.GetRowCellValue(i, colLock));
+                        bool perLb = Convert.ToBoolean(view.GetRowCellValue(i, colPerLb));
+                        bool isLocked = Convert.ToBoolean(view.GetRowCellValue(i, colLock));
 
                         // A locked line keeps its current rate, because isUpdated=false skips the
                         // write.
-                        if (isLocked == true)
+                        if (isLocked)
                         {
-                            //  What ever the current value is assign it to starting.
                             isUpdated = false;
                         }
                         else
                         {
 
-                            if (perLb == true)
+                            if (perLb)
                             {
                                 priceValue = CalculateQtyPrice(itemRef, rate, totalQuantity, companyParm.priceRounding, out isUpdated);
                             }
                             else
                             {
-                                priceValue = CalculateQtyPrice(itemRef, rate, Convert.ToDouble(bandedview.GetRowCellValue(i, colQuantity)),  companyParm.priceRounding, out isUpdated);
+                                priceValue = CalculateQtyPrice(itemRef, rate, Convert.ToDouble(view.GetRowCellValue(i, colQuantity)),  companyParm.priceRounding, out isUpdated);
                             }
                         }
 
@@ -244,7 +243,7 @@ namespace DALROTIX
                         // break keep the rate the user entered.
                         if (isUpdated)
                         {
-                            bandedview.SetRowCellValue(i, colRate, priceValue);
+                            view.SetRowCellValue(i, colRate, priceValue);
                         }
                     }
                 }
