@@ -147,7 +147,6 @@ namespace DALROTIX
                                  Customer workCustomer, double quantity, DALROTIXDatasetItem itemData, ParmletValue roundingParmlet, 
                                  bool isNewItem, out bool isUpdated, out string PriceModifier)
         {
-            double Value = startPrice;
             isUpdated = false;
             PriceModifier = "List";
             // The sources are tried in a fixed order: customer special price, then price level,
@@ -155,7 +154,7 @@ namespace DALROTIX
             // special price hides any level or break price.
             if (UseCustomerSpecialPricing)
             {
-                double newPrice = XPOCustomerSpecialPricing.GetCustomerPrice(Value, workCustomer.FullName, itemRef, out isUpdated);
+                double newPrice = XPOCustomerSpecialPricing.GetCustomerPrice(startPrice, workCustomer.FullName, itemRef, out isUpdated);
                 if (isUpdated)
                 {
                     DALROTIXInfo.CurrentLogger.logInfo(string.Format("start price {0}  Customer Special Price {1} Item {2}", startPrice, newPrice, itemRef));
@@ -163,8 +162,8 @@ namespace DALROTIX
                     return DALROTIXConvert.Rounding(roundingParmlet, newPrice);
                 }
             }
-            // UsePriceLevels is always true from the constructor, so a matching customer price
-            // level is always checked.
+            // UsePriceLevels is on from the constructor unless a variant's setup turns it off, and
+            // then a matching customer price level is checked.
             if (UsePriceLevels)
             {
                 PriceLevel workPriceLevel = new PriceLevel(companyParm.CurrentSession);
@@ -180,7 +179,7 @@ namespace DALROTIX
                         return startPrice;
                     }
                     double newPrice = 0.0;
-                    if (workPriceLevel.Price(Value, itemRef, out newPrice))
+                    if (workPriceLevel.Price(startPrice, itemRef, out newPrice))
                     {
                         isUpdated = true;
                         DALROTIXInfo.CurrentLogger.logInfo(string.Format("start price {0}  price level {1} resultprice {2} Item {3}", startPrice, workPriceLevel.FullName, newPrice, itemRef));
@@ -194,7 +193,7 @@ namespace DALROTIX
                 SortedList<double, XPOQtyBreak> workBreaks = XPOQtyBreak.GetQtyBreak(itemRef);
                 if (workBreaks.Count > 0)
                 {
-                    double newPrice = Value;
+                    double newPrice = startPrice;
                     // Quantity breaks are walked in ascending quantity order, and the last break
                     // whose quantity is at or below the ordered quantity wins. For example, with
                     // breaks 10 at 9.00 and 50 at 8.00, a quantity of 30 gives 9.00 and a quantity
@@ -215,7 +214,7 @@ namespace DALROTIX
                     }
                     // If the matching break price equals the start price, the line is treated as
                     // not updated and falls through to the plain rounded start price.
-                    if (newPrice != Value)
+                    if (newPrice != startPrice)
                     {
                         isUpdated = true;
                         DALROTIXInfo.CurrentLogger.logInfo(string.Format("start price {0}  Quantity {1} resultprice {2} Item {3}", startPrice, quantity, newPrice, itemRef));
@@ -224,7 +223,7 @@ namespace DALROTIX
                     }
                 }
             }
-            return DALROTIXConvert.Rounding(roundingParmlet, Value);
+            return DALROTIXConvert.Rounding(roundingParmlet, startPrice);
         }
 
         /// <summary>
@@ -391,10 +390,9 @@ namespace DALROTIX
         private int HistoryProcessLine(OrderLines dsOrderLines, int DetailIndex, ProductLookup.ProductLookupEventArgs foundArg)
         {
             OrderLines.DetailDataRow workRow = dsOrderLines.DetailData.NewDetailDataRow();
-            workRow.ItemRef = (foundArg.Selected).FullName;
+            workRow.ItemRef = foundArg.Selected.FullName;
             workRow.Description = foundArg.Selected.Description;
-            double QuantityToAdd = foundArg.Quantity;
-            workRow.Quantity = QuantityToAdd.ToString();
+            workRow.Quantity = foundArg.Quantity.ToString();
             workRow.Rate = foundArg.Price.ToString();
             workRow.Amount = CalculateAmount(foundArg.Quantity, foundArg.Price).ToString();
             // The index is incremented before it is assigned, so the first added line gets the
@@ -546,11 +544,11 @@ namespace DALROTIX
         /// same vendor are merged into that vendor's order, and the result is keyed and saved in
         /// the list's sorted key order.
         /// </summary>
-        public SortedList<string, PurchaseOrder> SavingasPurchase(Order orderToPrint, TalvoRoForm OrderForm)
+        public SortedList<string, PurchaseOrder> SavingasPurchase(Order salesOrder, TalvoRoForm OrderForm)
         {
             string tempError;
             Vendor workVendor;
-            string companyVendor = null;
+            string fallbackVendor = null;
             // The date is asked for once, before the loop, and is stored back on the form so every
             // purchase order gets the same TxnDate.
             using (AskDate askDiag = new AskDate())
@@ -562,21 +560,21 @@ namespace DALROTIX
             }
             SortedList<string, PurchaseOrder> workPurchaseOrders = new SortedList<string, PurchaseOrder>();
             SortedList<string, string> replacedPurchaseOrders = new SortedList<string, string>();
-            foreach (OrderDetail looprow in orderToPrint.DetailLines)
+            foreach (OrderDetail looprow in salesOrder.DetailLines)
             {
-                bool VendorFounded = false;
+                bool vendorFound = false;
                 string VendorName = looprow.getField(companyParm.PurchaseEveryLine.ParmValue);
                 if (DALROTIXConvert.IsBlank(VendorName))
                 {
                     // The vendor lookup is shown only while no fallback vendor has been chosen.
                     // After one is picked, every later line with a blank vendor reuses it. If the
                     // lookup is cancelled, the next blank line asks again.
-                    if (DALROTIXConvert.IsBlank(companyVendor) && 
+                    if (DALROTIXConvert.IsBlank(fallbackVendor) && 
                         GetVendorInfo(OrderForm, out workVendor))
                     {
-                        companyVendor = workVendor.FullName;
+                        fallbackVendor = workVendor.FullName;
                     }
-                    VendorName = companyVendor;
+                    VendorName = fallbackVendor;
                     // The chosen vendor is written back to the sales line only when per-line
                     // vendors are enabled.
                     if (companyParm.PurchaseEveryLine.Enabled)
@@ -586,12 +584,12 @@ namespace DALROTIX
                 }
                 if (!DALROTIXConvert.IsBlank(VendorName) && workPurchaseOrders.ContainsKey(VendorName))
                 {
-                    VendorFounded = true;
+                    vendorFound = true;
                 }
                 else if (DALROTIXConvert.IsBlank(VendorName))
                 {
                     DALROTIXInfo.CurrentLogger.logError("You didn't select a vendor, PO skipped");
-                    VendorFounded = false;
+                    vendorFound = false;
                 }
                 else
                 {
@@ -604,19 +602,19 @@ namespace DALROTIX
                         // later line with the same name tries the lookup again.
                         continue;
                     }
-                    string PONUmber = "";
-                    bool poFounded = false;
+                    string poNumber = "";
+                    bool poFound = false;
                     if (companyParm.PurchaseOrderNumber.Enabled)
                     {
                         PurchaseOrder workPO = new PurchaseOrder(Session.ActiveSession);
-                        PONUmber = looprow.getField(companyParm.PurchaseOrderNumber.mapClassification());
-                        if (!DALROTIXConvert.IsBlank(PONUmber))
+                        poNumber = looprow.getField(companyParm.PurchaseOrderNumber.mapClassification());
+                        if (!DALROTIXConvert.IsBlank(poNumber))
                         {
-                            poFounded = workPO.Find(PONUmber);
+                            poFound = workPO.Find(poNumber);
                         }
                         // An existing purchase order with the number stored on the line is deleted
                         // once the new order, which takes over that number through SetName, is added.
-                        if (poFounded)
+                        if (poFound)
                         {
                             replacedPurchaseOrders.Add(VendorName, workPO.ID);
                         }
@@ -626,12 +624,12 @@ namespace DALROTIX
                     // the custom fields come across with it.
                     resultPurchaseOrder.AllowAddDataExt = true;
                     SetCustomFieldMaps(resultPurchaseOrder);
-                    Order.OrderToOrder(orderToPrint, resultPurchaseOrder);
+                    Order.OrderToOrder(salesOrder, resultPurchaseOrder);
                     // The vendor ID is cleared so the vendor name set below identifies the vendor.
                     resultPurchaseOrder.VendorID = "";
-                    if (poFounded)
+                    if (poFound)
                     {
-                        resultPurchaseOrder.SetName(PONUmber);
+                        resultPurchaseOrder.SetName(poNumber);
                     }
                     resultPurchaseOrder.VendorName = VendorName;
                     resultPurchaseOrder.BillAddress = workVendor.VendorAddress; 
@@ -646,20 +644,19 @@ namespace DALROTIX
                     resultPurchaseOrder.IsToBeEmailed = false;
                     resultPurchaseOrder.masterVendor = workVendor;
                     workPurchaseOrders.Add(VendorName, resultPurchaseOrder);
-                    VendorFounded = true;
+                    vendorFound = true;
                 }
-                if (VendorFounded)
+                if (vendorFound)
                 {
-                    PurchaseOrderDetail purchaseDetail;
-                    purchaseDetail = OrderToPurchaseOrderDetail(orderToPrint, workPurchaseOrders[VendorName], looprow);
+                    PurchaseOrderDetail purchaseDetail = OrderToPurchaseOrderDetail(salesOrder, workPurchaseOrders[VendorName], looprow);
                     if (null != purchaseDetail)
                     {
                         workPurchaseOrders[VendorName].DetailLines.Add(purchaseDetail);
                     }
                 }
             }
-            // This flag is reset before the orders are added, so none of them is marked for
-            // emailing.
+            // Orders created from here on start unmarked for emailing; the purchase orders above
+            // were set so already.
             Order.MarkIsToBeEmailed = false;
             foreach (KeyValuePair<string, PurchaseOrder> item in workPurchaseOrders)
             {
@@ -684,16 +681,16 @@ namespace DALROTIX
 
         /// <summary>
         /// Returns false, after showing a warning, when the lookup is closed without OK. In that
-        /// case companyVendor is a new empty Vendor.
+        /// case selectedVendor is a new empty Vendor.
         /// </summary>
-        private static bool GetVendorInfo(TalvoRoForm OrderForm, out Vendor companyVendor)
+        private static bool GetVendorInfo(TalvoRoForm OrderForm, out Vendor selectedVendor)
         {
-            companyVendor = new Vendor(Session.ActiveSession);
+            selectedVendor = new Vendor(Session.ActiveSession);
             using (VendorLookupForm lookupForm = new VendorLookupForm(OrderForm.companyParm, OrderForm.DsVendor))
             {
                 if (lookupForm.ShowDialog() == DialogResult.OK)
                 {
-                    companyVendor = lookupForm.SelectedVendor;
+                    selectedVendor = lookupForm.SelectedVendor;
                 }
                 else
                 {
@@ -713,8 +710,7 @@ namespace DALROTIX
         {
             try
             {
-                PurchaseOrderDetail resultpurchaseDetail;
-                resultpurchaseDetail = new PurchaseOrderDetail(resultPurchaseOrder.ID, Session.ActiveSession);
+                PurchaseOrderDetail resultpurchaseDetail = new PurchaseOrderDetail(resultPurchaseOrder.ID, Session.ActiveSession);
                 SetCustomFieldMaps(resultpurchaseDetail);
                 SetCustomFieldMaps(sourceDetail);
                 resultpurchaseDetail.recalcAmount = true;
