@@ -26,7 +26,7 @@ namespace DALROTIX
         }
         private bool HidePicked = false;
         private TalvoRoParm companyParm;
-        private Estimate orderToPrint;
+        private Estimate sourceEstimate;
         private OrderFeature formOrderFeature;
         private Customer companyCustomer;
 
@@ -38,7 +38,7 @@ namespace DALROTIX
             // the designer stays in place.
             bindingSourceLines.DataSource = dsOrderLines;
             companyParm = inParm;
-            orderToPrint = inOrder;
+            sourceEstimate = inOrder;
             formOrderFeature = inFeature;
             companyCustomer = inCustomer;
 
@@ -73,54 +73,51 @@ namespace DALROTIX
             SalesOrder workOrder = new SalesOrder(Session.ActiveSession);
             workOrder.SetID("-1");
 
-            workOrder.CustomerName = orderToPrint.CustomerName;
+            workOrder.CustomerName = sourceEstimate.CustomerName;
 
-            Order.OrderToOrder(orderToPrint, workOrder);
+            Order.OrderToOrder(sourceEstimate, workOrder);
             workOrder.Template = companyParm.SalesOrderTemplate.ParmValue;
             workOrder.ShipDate = DateTime.Today; 
             workOrder.AllowAddDataExt = true;
-            GridView gvwFirst = (GridView)dgDetail.MainView;
+            GridView detailView = (GridView)dgDetail.MainView;
 
-            for (int i = 0; i < gvwFirst.RowCount; i++)
+            for (int i = 0; i < detailView.RowCount; i++)
             {
                 try
                 {
 
-                    OrderLines.DetailDataRow thisRow;
-
-
-                    thisRow = (OrderLines.DetailDataRow)gvwFirst.GetDataRow(i);
+                    OrderLines.DetailDataRow thisRow = (OrderLines.DetailDataRow)detailView.GetDataRow(i);
                     if (thisRow != null && thisRow.ToPick)
                     {
-                        SalesOrderDetail tmpOrder = new SalesOrderDetail(companyParm.CurrentSession);
-                        tmpOrder.LineItemType = Enum<enObjectType>.Parse(thisRow.ItemType);
+                        SalesOrderDetail orderLine = new SalesOrderDetail(companyParm.CurrentSession);
+                        orderLine.LineItemType = Enum<enObjectType>.Parse(thisRow.ItemType);
 
-                        tmpOrder.SetID(thisRow.TxnID);
-                        tmpOrder.OrderID = thisRow.OrderID;
+                        orderLine.SetID(thisRow.TxnID);
+                        orderLine.OrderID = thisRow.OrderID;
 
-                        tmpOrder.ItemRefName = thisRow.ItemRef;
-                        tmpOrder.Description = thisRow.Description;
-                        tmpOrder.Quantity = DALROTIXConvert.Double(thisRow.Quantity);
+                        orderLine.ItemRefName = thisRow.ItemRef;
+                        orderLine.Description = thisRow.Description;
+                        orderLine.Quantity = DALROTIXConvert.Double(thisRow.Quantity);
 
-                        tmpOrder.Class = thisRow.Class;
-                        tmpOrder.SalesTaxCode = thisRow.SalesTaxCode;
+                        orderLine.Class = thisRow.Class;
+                        orderLine.SalesTaxCode = thisRow.SalesTaxCode;
 
                         // A percent rate goes to RatePercent and any other rate type to Rate. Only
                         // one of the two is filled for each line.
-                        enOrderRate RateType = Enum<enOrderRate>.Parse(thisRow.RateType);
-                        if (RateType == enOrderRate.Percent)
+                        enOrderRate rateType = Enum<enOrderRate>.Parse(thisRow.RateType);
+                        if (rateType == enOrderRate.Percent)
                         {
-                            tmpOrder.RatePercent = DALROTIXConvert.Double(thisRow.Rate);
+                            orderLine.RatePercent = DALROTIXConvert.Double(thisRow.Rate);
                         }
                         else
                         {
-                            tmpOrder.Rate = DALROTIXConvert.Double(thisRow.Rate);
+                            orderLine.Rate = DALROTIXConvert.Double(thisRow.Rate);
                         }
-                        tmpOrder.Amount = DALROTIXConvert.Double(thisRow.Amount);
-                        tmpOrder.Selected = true;
+                        orderLine.Amount = DALROTIXConvert.Double(thisRow.Amount);
+                        orderLine.Selected = true;
 
-                        formOrderFeature.SaveRows(companyParm, thisRow, tmpOrder);
-                        workOrder.AddDetail(tmpOrder, Enum<enObjectType>.Parse(thisRow.ItemType));
+                        formOrderFeature.SaveRows(companyParm, thisRow, orderLine);
+                        workOrder.AddDetail(orderLine, Enum<enObjectType>.Parse(thisRow.ItemType));
                         // Marked only once the line is in the order, so a row that fails above
                         // stays unpicked.
                         thisRow.Picked = true;
@@ -175,15 +172,15 @@ namespace DALROTIX
         {
 
             // build the dataset    
-            dtaOrder inv = new dtaOrder();
-            OrderPrint.AddOrder(inv, companyCustomer,workOrder, 1, formOrderFeature);
+            dtaOrder orderData = new dtaOrder();
+            OrderPrint.AddOrder(orderData, companyCustomer,workOrder, 1, formOrderFeature);
 
             // build the express report
-            rptOrder rptInvoice = new rptOrder();
-            DALROTIXReportExpress reRptInvoice = new DALROTIXReportExpress(companyParm.Prefix, TalvoRoParm.DefaultFormName, companyParm, rptInvoice);
+            rptOrder pickReport = new rptOrder();
+            DALROTIXReportExpress reporter = new DALROTIXReportExpress(companyParm.Prefix, TalvoRoParm.DefaultFormName, companyParm, pickReport);
 
             // place it into the edit report
-            using (DALROTIXReportEdit frmReport = new DALROTIXReportEdit(companyParm.Prefix, enReportPrint.AutomaticShowParm, inv, companyParm, reRptInvoice))
+            using (DALROTIXReportEdit frmReport = new DALROTIXReportEdit(companyParm.Prefix, enReportPrint.AutomaticShowParm, orderData, companyParm, reporter))
             {
                 frmReport.GetCompanyInfo(companyParm.CurrentSession);
                 // The saved default report is used only when that setting is enabled. Otherwise
@@ -234,7 +231,6 @@ namespace DALROTIX
 
             if (thisRow != null)
             {
-                //pick forms
                 if (HidePicked && thisRow.Picked)
                 {
                     e.Visible = false;
@@ -245,22 +241,22 @@ namespace DALROTIX
                 }
 
 
-                e.Handled = (e.Visible == false); // deny further processing if visible is false
+                e.Handled = !e.Visible; // deny further processing if visible is false
             }
         }
 
         private void btnMarkSelected_ItemClick(object sender, ItemClickEventArgs e)
         {
-            GridView gvwFirst = (GridView)dgDetail.MainView;
+            GridView detailView = (GridView)dgDetail.MainView;
 
             // Mark Selected only ticks rows and never clears them. Selected rows that are hidden
             // by the filter are not affected.
-            foreach (int iRowHandle in gvwFirst.GetSelectedRows())
+            foreach (int iRowHandle in detailView.GetSelectedRows())
             {
-                OrderLines.DetailDataRow r_orderline = (OrderLines.DetailDataRow)gvwFirst.GetDataRow(iRowHandle);
-                if (r_orderline != null)
+                OrderLines.DetailDataRow orderLine = (OrderLines.DetailDataRow)detailView.GetDataRow(iRowHandle);
+                if (orderLine != null)
                 {
-                    r_orderline.ToPick = true;
+                    orderLine.ToPick = true;
                 }
             }        
         }
