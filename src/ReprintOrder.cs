@@ -1152,7 +1152,7 @@ namespace DALROTIX
 			}
 			else
 			{
-				// A blank or unknown type falls back to Invoice.
+				// An unknown type falls back to Invoice, as a blank one does.
 				switch( workType.ToUpper() )
 				{
 					case "INVOICE":
@@ -1227,49 +1227,49 @@ namespace DALROTIX
 		}
 		/// <summary>
 		/// Looks up one order by ID and its active customer, then adds both to dsWorkOrders at
-		/// position loop; returns false and adds nothing if either lookup fails, so a row whose
+		/// position index; returns false and adds nothing if either lookup fails, so a row whose
 		/// order or customer is not found is left out of the printout without an error.
 		/// </summary>
-		public bool addOrders( string orderID, int loop, enObjectType orderType, dtaOrder dsWorkOrders )
+		public bool addOrders( string orderID, int index, enObjectType orderType, dtaOrder dsWorkOrders )
 		{
-			bool rteStatus;
+			bool found;
 			Order workOrder;
 			switch( orderType )
 			{
 				case enObjectType.Estimate:
-					Estimate work_est = new Estimate( companyParm.ApplicationParm.CurrentSession );
-					rteStatus = work_est.Find( new Filter( enFilterType.ID, orderID ), new Filter( enFilterType.IsManuallyClosed ), new Filter( enFilterType.ActiveOnly ) );
-					workOrder = work_est;
+					Estimate estimate = new Estimate( companyParm.ApplicationParm.CurrentSession );
+					found = estimate.Find( new Filter( enFilterType.ID, orderID ), new Filter( enFilterType.IsManuallyClosed ), new Filter( enFilterType.ActiveOnly ) );
+					workOrder = estimate;
 					break;
 				case enObjectType.SalesOrder:
-					SalesOrder work_so = new SalesOrder( companyParm.ApplicationParm.CurrentSession );
-					rteStatus = work_so.Find( new Filter( enFilterType.ID, orderID ), new Filter( enFilterType.IsManuallyClosed ), new Filter( enFilterType.ActiveOnly ) );
-					workOrder = work_so;
+					SalesOrder salesOrder = new SalesOrder( companyParm.ApplicationParm.CurrentSession );
+					found = salesOrder.Find( new Filter( enFilterType.ID, orderID ), new Filter( enFilterType.IsManuallyClosed ), new Filter( enFilterType.ActiveOnly ) );
+					workOrder = salesOrder;
 					break;
 				default:
-					Invoice work_inv = new Invoice( companyParm.ApplicationParm.CurrentSession );
+					Invoice invoice = new Invoice( companyParm.ApplicationParm.CurrentSession );
 					// Invoices get an extra IsPaid filter that estimates and sales orders do not,
 					// so the set of invoices this finds can differ from what the grid listed.
-					rteStatus = work_inv.Find( new Filter( enFilterType.ID, orderID ), new Filter( enFilterType.IsManuallyClosed ), new Filter( enFilterType.IsPaid ), new Filter( enFilterType.ActiveOnly ) );
-					workOrder = work_inv;
+					found = invoice.Find( new Filter( enFilterType.ID, orderID ), new Filter( enFilterType.IsManuallyClosed ), new Filter( enFilterType.IsPaid ), new Filter( enFilterType.ActiveOnly ) );
+					workOrder = invoice;
 					break;
 			}
 			Customer workCustomer = new Customer( companyParm.CurrentSession );
-			if( rteStatus )
+			if( found )
 			{
 				// Custom field maps are applied to the customer before its Find and to the order
 				// only after both lookups succeed.
 				FormOrderFeature.SetCustomFieldMaps(workCustomer);
-				rteStatus = workCustomer.Find( new Filter( enFilterType.ListID, workOrder.CustomerID ), new Filter( enFilterType.ActiveOnly ) );
+				found = workCustomer.Find( new Filter( enFilterType.ListID, workOrder.CustomerID ), new Filter( enFilterType.ActiveOnly ) );
 			}
 
-			if( rteStatus )
+			if( found )
 			{
 				FormOrderFeature.SetCustomFieldMaps( workOrder );
-				OrderPrint.AddOrder( dsWorkOrders, workCustomer, workOrder, loop, FormOrderFeature );
+				OrderPrint.AddOrder( dsWorkOrders, workCustomer, workOrder, index, FormOrderFeature );
 			}
 
-			return rteStatus;
+			return found;
 		}
 	}
 }
