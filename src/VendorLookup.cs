@@ -521,17 +521,17 @@ namespace DALROTIX
         {
             // This Vendor never has Find called on it, so handlers should read the all flag rather
             // than its fields.
-            Vendor vlCustomer22 = new Vendor(Session.ActiveSession);
-            VendorLookup.VendorLookupEventArgs eArgs = new VendorLookup.VendorLookupEventArgs(vlCustomer22, true);
+            Vendor blankVendor = new Vendor(Session.ActiveSession);
+            VendorLookup.VendorLookupEventArgs eArgs = new VendorLookup.VendorLookupEventArgs(blankVendor, true);
             OnChanged(eArgs);
         }
         private void btnSelect_Click(object sender, System.EventArgs e)
         {
-            string customerName = "";
+            string vendorName = "";
             int[] nRow;
             // Setup must have run first, because companyParm is only assigned there; before that,
             // this line throws.
-            Vendor vlVendor22 = new Vendor(companyParm.ApplicationParm.CurrentSession);
+            Vendor foundVendor = new Vendor(companyParm.ApplicationParm.CurrentSession);
 
             DevExpress.XtraGrid.Views.Grid.GridView vwGrid = (DevExpress.XtraGrid.Views.Grid.GridView)dgVendor.MainView;
             if (vwGrid != null)
@@ -545,19 +545,19 @@ namespace DALROTIX
                         DataRow rSelect = vwGrid.GetDataRow(nRow[0]);
 
                         // The cast throws if VendorName holds DBNull.
-                        customerName = (string)rSelect["VendorName"];
+                        vendorName = (string)rSelect["VendorName"];
                         // Changed is raised only when Find succeeds, so a name with no match
                         // leaves the host unnotified.
-                        if (vlVendor22.Find(new Filter(DALROTIX.Quick.enFilterType.Equal, customerName), new Filter((DALROTIXGuid)new DALROTIXGuidCustom())))
+                        if (foundVendor.Find(new Filter(DALROTIX.Quick.enFilterType.Equal, vendorName), new Filter(new DALROTIXGuidCustom())))
                         {
-                            VendorLookup.VendorLookupEventArgs eArgs = new VendorLookup.VendorLookupEventArgs(vlVendor22, false);
+                            VendorLookup.VendorLookupEventArgs eArgs = new VendorLookup.VendorLookupEventArgs(foundVendor, false);
                             OnChanged(eArgs);
                         }
                     }
                 }
             }
-            // From here on this button closes a hosting dialog with Cancel rather than the
-            // designer's OK, whether or not a vendor was found.
+            // From here on this button closes a hosting dialog with Cancel, whether or not a vendor
+            // was found.
             this.btnSelect.DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
 

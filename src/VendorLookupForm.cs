@@ -49,8 +49,8 @@ namespace DALROTIX
             {
                 // Two parameter files for this form type, one with an empty suffix and one with
                 // "Parameters", handed to the grid parmlet with the current parameter file.
-                string[] windowsAndParmeterFiles = new string[] { this.companyParm.ParmFileName(System.Type.GetType("DALROTIX.VendorLookupForm"), ""), this.companyParm.ParmFileName(System.Type.GetType("DALROTIX.VendorLookupForm"), "Parameters") };
-                base.SetParmlet(new ParmletGrid("VendorLookupForm", (DALROTIXParmUser) this.companyParm.ApplicationParm, this.vendorLookup1.DataGrid, this, windowsAndParmeterFiles, this.companyParm.CurrentParameterFileName()));
+                string[] windowsAndParameterFiles = new string[] { this.companyParm.ParmFileName(typeof(VendorLookupForm), ""), this.companyParm.ParmFileName(typeof(VendorLookupForm), "Parameters") };
+                base.SetParmlet(new ParmletGrid("VendorLookupForm", this.companyParm.ApplicationParm, this.vendorLookup1.DataGrid, this, windowsAndParameterFiles, this.companyParm.CurrentParameterFileName()));
             }
             this.vendorLookup1.CaptionVisible = false;
             this.vendorLookup1.lookupVendor.Focus();
