@@ -17,7 +17,7 @@ namespace DALROTIX
 	{
 		private IContainer components;
 
-        private DevExpress.Xpo.XPCollection xpCollectionQtyBreak;
+        private DevExpress.Xpo.XPCollection xpCollectionSpecialPricing;
         private DevExpress.XtraGrid.GridControl dgQtyBreak;
         private DevExpress.XtraGrid.Views.Grid.GridView gridViewCustomerSpecial;
         private DevExpress.XtraGrid.Columns.GridColumn colAssyID;
@@ -92,7 +92,7 @@ namespace DALROTIX
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-            this.xpCollectionQtyBreak = new DevExpress.Xpo.XPCollection();
+            this.xpCollectionSpecialPricing = new DevExpress.Xpo.XPCollection();
             this.dgQtyBreak = new DevExpress.XtraGrid.GridControl();
             this.gridViewCustomerSpecial = new DevExpress.XtraGrid.Views.Grid.GridView();
             this.colAssyID = new DevExpress.XtraGrid.Columns.GridColumn();
@@ -148,7 +148,7 @@ namespace DALROTIX
             this.colPrice = new DevExpress.XtraGrid.Columns.GridColumn();
             ((System.ComponentModel.ISupportInitialize)(this.BaseFormBarManager)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dxErrorProviderBase)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.xpCollectionQtyBreak)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xpCollectionSpecialPricing)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgQtyBreak)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewCustomerSpecial)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.edrowAssyID)).BeginInit();
@@ -170,16 +170,16 @@ namespace DALROTIX
             this.sbarStatus.OptionsBar.DrawDragBorder = false;
             this.sbarStatus.OptionsBar.UseWholeRow = true;
             // 
-            // xpCollectionQtyBreak
+            // xpCollectionSpecialPricing
             // 
-            this.xpCollectionQtyBreak.ObjectType = typeof(XPOCustomerSpecialPricing);
+            this.xpCollectionSpecialPricing.ObjectType = typeof(XPOCustomerSpecialPricing);
             // 
             // dgQtyBreak
             // 
             this.dgQtyBreak.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.dgQtyBreak.DataSource = this.xpCollectionQtyBreak;
+            this.dgQtyBreak.DataSource = this.xpCollectionSpecialPricing;
             this.dgQtyBreak.EmbeddedNavigator.AllowDrop = true;
             this.dgQtyBreak.EmbeddedNavigator.Buttons.Append.Enabled = false;
             this.dgQtyBreak.EmbeddedNavigator.Buttons.Append.Visible = false;
@@ -579,12 +579,12 @@ namespace DALROTIX
             this.Name = "CustomerSpecialPricingEdit";
             this.helpBaseForm.SetShowHelp(this, true);
             this.Text = "Customer Special Pricing";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.QtyBreakEdit_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CustomerSpecialPricingEdit_FormClosing);
             this.Controls.SetChildIndex(this.dgQtyBreak, 0);
             this.Controls.SetChildIndex(this.lblBreakType, 0);
             ((System.ComponentModel.ISupportInitialize)(this.BaseFormBarManager)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dxErrorProviderBase)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.xpCollectionQtyBreak)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xpCollectionSpecialPricing)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgQtyBreak)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewCustomerSpecial)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.edrowAssyID)).EndInit();
@@ -678,20 +678,20 @@ namespace DALROTIX
 					control.BindingContext[control.FocusedView.DataSource];
 				// Current is the row the navigator points at; only rows that are XPO objects are
 				// deleted here, anything else falls through to the grid's own Remove handling.
-				DevExpress.Xpo.IXPSimpleObject temp = manager.Current as DevExpress.Xpo.IXPSimpleObject;	
-				if (temp != null)
+				DevExpress.Xpo.IXPSimpleObject xpoObj = manager.Current as DevExpress.Xpo.IXPSimpleObject;	
+				if (xpoObj != null)
 				{
 					// Deleting through the object's own session removes it from the XPO collection
 					// the grid shows; marking the click handled stops the grid from also removing
 					// the row itself.
-					temp.Session.Delete(temp);
+					xpoObj.Session.Delete(xpoObj);
 					e.Handled = true;
 				}
 			}
 		}
 
         
-        private void QtyBreakEdit_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void CustomerSpecialPricingEdit_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // Both subscriptions are dropped on close so the shared data objects stop calling back
             // into a closed form.
