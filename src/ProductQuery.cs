@@ -143,16 +143,16 @@ namespace DALROTIX
 			ProdLookup.Setup(localCustomer, localProduct, localParm, itemDataSet);
 			this.Text = string.Format("Customer History: {0}", localCustomer.FullName);
 			// Setup the Parmlets 
-			ParmletGridAdv[] PM = 
+			ParmletGridAdv[] parmlets = 
 				{
-					new ParmletGridAdv("ProductQuery", (DALROTIXParmUser)localParm.ApplicationParm, ProdLookup.dgProduct, 
+					new ParmletGridAdv("ProductQuery", localParm.ApplicationParm, ProdLookup.dgProduct, 
 						this, ProdLookup.gridViewProduct),
-					new ParmletGridAdv("ProductQueryInvoice", (DALROTIXParmUser)localParm.ApplicationParm, ProdLookup.dgProduct, 
+					new ParmletGridAdv("ProductQueryInvoice", localParm.ApplicationParm, ProdLookup.dgProduct, 
 						null, null),
-					new ParmletGridAdv("ProductQueryReceipt", (DALROTIXParmUser)localParm.ApplicationParm, ProdLookup.dgProduct, 
+					new ParmletGridAdv("ProductQueryReceipt", localParm.ApplicationParm, ProdLookup.dgProduct, 
 						null, null)
 				};
-			SetParmlet(PM);
+			SetParmlet(parmlets);
 
 			// Enable Activity Timer
 			EnableActivity = true;
@@ -185,8 +185,8 @@ namespace DALROTIX
 				// left empty rather than null.
 				if (CurrRow.QuantityToOrder > 0)
 				{
-					var AddItem = Item.ListFind(CurrRow.ItemID, itemDataSet.SortList);
-					var LookArg = new ProductLookup.ProductLookupEventArgs(AddItem, CurrRow.LastPrice,
+					var item = Item.ListFind(CurrRow.ItemID, itemDataSet.SortList);
+					var LookArg = new ProductLookup.ProductLookupEventArgs(item, CurrRow.LastPrice,
 						CurrRow.QuantityToOrder);
 					_Selections.Add(LookArg);
 				}
