@@ -122,7 +122,7 @@ public class TalvoRoPreference : Preferences {
 //..............................................................................
 
 public TalvoRoPreference (TalvoRoParm inParm, 
-DALROTIXDatasetItem inItemData) : base ((CCRQParmCommon) inParm) {
+DALROTIXDatasetItem inItemData) : base (inParm) {
     //
     // Required for Windows Form Designer support
     //
@@ -134,7 +134,7 @@ DALROTIXDatasetItem inItemData) : base ((CCRQParmCommon) inParm) {
     // The item data must be set before ItemRefreshing is called, because that method fills the
     // freight combo. InitializeComponent must already have run so the combo exists.
     itemData = inItemData;
-    ItemRefreshing (new DALROTIXDatasetEventArgs ((DALROTIXDataset) itemData));
+    ItemRefreshing (new DALROTIXDatasetEventArgs (itemData));
 
     // Subscribing to item dataset events
 
@@ -1024,7 +1024,7 @@ private void InitializeComponent() {
     this.ClientSize = new System.Drawing.Size(428, 393);
     this.Name = "TalvoRoPreference";
     this.helpBaseDialog.SetShowHelp(this, true);
-    this.Load += new System.EventHandler(this.OrderPreference_Load);
+    this.Load += new System.EventHandler(this.TalvoRoPreference_Load);
     ((System.ComponentModel.ISupportInitialize)(this.vgPreferences)).EndInit();
     ((System.ComponentModel.ISupportInitialize)(this.CheckEditCustom)).EndInit();
     ((System.ComponentModel.ISupportInitialize)(this.comboCustomItem)).EndInit();
@@ -1121,7 +1121,7 @@ System.ComponentModel.CancelEventArgs e) {
 
     localParm.CustomerOption[1].ReadOnlyStatus = (bool) 
         edrowCustomCustomer001.PropertiesCollection["RO"].Value;
-    // The unboxing casts need a bool in each cell. OrderPreference_Load fills the cells from
+    // The unboxing casts need a bool in each cell. TalvoRoPreference_Load fills the cells from
     // ReadOnlyStatus and CheckBoxStatus, so a cell that was never loaded would throw here.
     localParm.CustomerOption[1].CheckBoxStatus = (bool) 
         edrowCustomCustomer001.PropertiesCollection["Chk"].Value;
@@ -1173,7 +1173,7 @@ System.ComponentModel.CancelEventArgs e) {
     localParm.customerSpecialPricing.Enabled = (bool) edrowCustomerSpecialPricing.Properties.Value;
 
     // Like the other checkbox rows, this casts the row value straight to bool. The row must have
-    // been given a bool in OrderPreference_Load.
+    // been given a bool in TalvoRoPreference_Load.
     localParm.quantityBreaks.Enabled = (bool) edrowQtyBreak.Properties.Value;
 
 	// PrefFieldSetting takes the raw grid value and the target parameter. A false result cancels
@@ -1325,7 +1325,7 @@ System.ComponentModel.CancelEventArgs e) {
 
 //..............................................................................
 
-private void OrderPreference_Load (object sender, System.EventArgs e) {
+private void TalvoRoPreference_Load (object sender, System.EventArgs e) {
     // Fills every row from localParm and builds the combo lists. Any exception shows an error
     // dialog and closes the form, so a partial load is never left open for editing.
     string[]	            strCustomDef;
@@ -1563,7 +1563,7 @@ private void OrderPreference_Load (object sender, System.EventArgs e) {
 		Close();
 	}
 
-}  // OrderPreference_Load
+}  // TalvoRoPreference_Load
 
 //..............................................................................
 
