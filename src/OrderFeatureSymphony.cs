@@ -276,8 +276,8 @@ namespace DALROTIX
 
             // HB and QB are added before multiplying: 2 HB and 1 QB at 10 units per box give 30
             // bunches.
-            double iValue = DALROTIXConvert.Rounding(enRoundingType.Full, 2, (iHB + iQB) * iUnitsBox);
-            localView.SetRowCellValue(e.RowHandle, colBunches, iValue);
+            double bunches = DALROTIXConvert.Rounding(enRoundingType.Full, 2, (iHB + iQB) * iUnitsBox);
+            localView.SetRowCellValue(e.RowHandle, colBunches, bunches);
         }
 
         private static void calcStems(GridView localView, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
@@ -291,8 +291,8 @@ namespace DALROTIX
 
             // Stems are bunches times STBU: 30 bunches at 25 per bunch give 750 stems. An empty
             // STBU gives zero stems.
-            double iValue = iBunches * iSTBU;
-            localView.SetRowCellValue(e.RowHandle, colStems, iValue);
+            double stems = iBunches * iSTBU;
+            localView.SetRowCellValue(e.RowHandle, colStems, stems);
 
             // Set quantity column value
             DevExpress.XtraGrid.Columns.GridColumn colBNST = localView.Columns.ColumnByName(ColNameBNST);
@@ -302,7 +302,7 @@ namespace DALROTIX
             // equal to Bunches.
             if (iBNST == BNST_ST)
             {
-                localView.SetRowCellValue(e.RowHandle, "Quantity", iValue);                
+                localView.SetRowCellValue(e.RowHandle, "Quantity", stems);                
             }
             else
             {
