@@ -71,13 +71,13 @@ namespace DALROTIXLibApp
     /// </summary>
     public class CustomExceptionHandler
     {
-        public void OnThreadException(object sender, ThreadExceptionEventArgs t)
+        public void OnThreadException(object sender, ThreadExceptionEventArgs e)
         {
             if (DALROTIXInfo.CurrentLogger != null)
             {
-                DALROTIXInfo.CurrentLogger.logCritical(t.Exception.ToString());
+                DALROTIXInfo.CurrentLogger.logCritical(e.Exception.ToString());
             }
-            using (DALROTIXError errorForm = new DALROTIXError(t.Exception, "An unexpected error occurred"))
+            using (DALROTIXError errorForm = new DALROTIXError(e.Exception, "An unexpected error occurred"))
             {
                 errorForm.ShowDialog();
             }

@@ -15,7 +15,7 @@ namespace DALROTIX
         public string AttachmentName { get; set; }
         public string FromAddress { get; set; }
         public string FromName { get; set; }
-        /// <summary>One address, or several separated by commas.</summary>
+        /// <summary>One address, or several separated by commas or semicolons.</summary>
         public string ToAddress { get; set; }
         public string Subject { get; set; }
         public string Body { get; set; }
