@@ -766,17 +766,15 @@ namespace DALROTIX
             // The spin value is a decimal; spinMain is capped at 99, so the cast to short below
             // cannot overflow for it.
             numberOfCopies = System.Convert.ToInt32(spinMain.EditValue);
+            if (subForm == "Standard")
             {
-                if (subForm == "Standard")
-                {
-                    rptOrder standardReport = new rptOrder();
-                    report = new DALROTIXReportExpress(companyParm.Prefix,
-                        mainForm.ParmValue, companyParm, standardReport);
-                }
-                else
-                {
-                    report = new DALROTIXReportExpress(companyParm.Prefix, subForm, companyParm);
-                }
+                rptOrder standardReport = new rptOrder();
+                report = new DALROTIXReportExpress(companyParm.Prefix,
+                    mainForm.ParmValue, companyParm, standardReport);
+            }
+            else
+            {
+                report = new DALROTIXReportExpress(companyParm.Prefix, subForm, companyParm);
             }
             report.GetCompanyInfo(this.companyParm.CurrentSession);
             report.NumberOfCopies = (short)numberOfCopies;
@@ -823,7 +821,7 @@ namespace DALROTIX
             }
             else if (sendEmailOption)
             {
-                // Buffer the the printout for emailing
+                // Buffer the printout for emailing
                 report.Print(this.dataToPrint, enReportPrint.Email);
             }
             // The printer settings come from the main report, and the pack and purchase reports
