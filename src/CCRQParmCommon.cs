@@ -98,8 +98,9 @@ namespace DALROTIX
 
         /// <summary>
         /// Puts the custom field chosen in the preferences into <paramref name="target"/>: a blank
-        /// choice or the disable entry turns it off; a field that the company file does not define
-        /// for <paramref name="kind"/> is refused with a warning, and false comes back.
+        /// choice or the disable entry turns it off; a field that is not one of the company file's
+        /// item custom fields is refused with a warning that names <paramref name="kind"/>, and
+        /// false comes back.
         /// </summary>
         public bool PrefFieldSetting(object gridValue, ParmletQValue target, enObjectType kind)
         {

@@ -1518,8 +1518,8 @@ private void TalvoRoPreference_Load (object sender, System.EventArgs e) {
 
 		if (strCustomDef.Length > 0) { comboBuzzPerLb.Items.AddRange (CCRQParmCommon.CustomFieldList 
             (strCustomDef, localParm.WelriZaPerLb, CCRQParmCommon.NumberOfItemFields)); }
-		// This value is overwritten at once by ItemOption[1], so the row shows the company-level
-		// value.
+		// This value is overwritten at once by ItemOption[1], so the row shows item custom-field
+		// slot 1.
 		edrowBuzzPerLb.Properties.Value = localParm.WelriZaPerLb.ParmValue;
 		edrowBuzzPerLb.Properties.Value = 
             companyParm.ItemOption[1].ParmValue;
