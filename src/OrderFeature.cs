@@ -162,8 +162,8 @@ namespace DALROTIX
                     return DALROTIXConvert.Rounding(roundingParmlet, newPrice);
                 }
             }
-            // UsePriceLevels is on from the constructor unless a variant's setup turns it off, and
-            // then a matching customer price level is checked.
+            // UsePriceLevels is on from the constructor unless a variant's setup turns it off;
+            // while it is on, a matching customer price level is checked.
             if (UsePriceLevels)
             {
                 PriceLevel workPriceLevel = new PriceLevel(companyParm.CurrentSession);
@@ -656,7 +656,7 @@ namespace DALROTIX
                 }
             }
             // Orders created from here on start unmarked for emailing; the purchase orders above
-            // were set so already.
+            // already have IsToBeEmailed off.
             Order.MarkIsToBeEmailed = false;
             foreach (KeyValuePair<string, PurchaseOrder> item in workPurchaseOrders)
             {
